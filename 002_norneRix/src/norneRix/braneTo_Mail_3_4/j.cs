@@ -1,0 +1,14 @@
+namespace dk
+{
+    using System;
+    using System.Windows.Forms;
+
+    internal static class j
+    {
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            ao.hq(args);
+        }
+    }
+}
