@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using MailMergeBase = dk.c;
+using QueryHelper = norneRix.and_lib;
 
 internal sealed class Program
 {
@@ -23,7 +25,7 @@ internal sealed class Program
     internal static void Main(string[] args)
     {
         assemblyName = Assembly.GetExecutingAssembly().GetName().Name.ToString();
-        logFile = MailMergeBase.GetLogFileName();
+        logFile = MailMergeBase.bs();
         mailMergeBase = new MailMergeBase();
         string mailProgram;
         emailBird.ConfigCollection settings = new emailBird.ConfigCollection();
@@ -56,7 +58,7 @@ internal sealed class Program
             {
                 licenseFileName = args[i].ToLower().Replace(StringTable.Get(-155803695), string.Empty).Trim();
                 string nextArgument = i + 1 < args.Length ? args[i + 1] : StringTable.Get(-155803685);
-                MailMergeBase.WriteLog(logFile, StringTable.Get(-155803709) + licenseFileName + StringTable.Get(-155803744) + nextArgument);
+                MailMergeBase.yw(logFile, StringTable.Get(-155803709) + licenseFileName + StringTable.Get(-155803744) + nextArgument);
                 break;
             }
         }
@@ -75,23 +77,23 @@ internal sealed class Program
         {
             if (verboseLogging)
             {
-                MailMergeBase.WriteLog(logFile, "Reading license file " + licenseFileName);
+                MailMergeBase.yw(logFile, "Reading license file " + licenseFileName);
             }
             if (!System.IO.File.Exists(licenseFileName))
             {
-                MailMergeBase.WriteLog(logFile, "License file not found " + licenseFileName);
+                MailMergeBase.yw(logFile, "License file not found " + licenseFileName);
                 System.Environment.Exit(-1);
             }
 
             // reading license file
             if (verboseLogging)
             {
-                MailMergeBase.WriteLog(logFile, StringTable.Get(-155804049) + licenseFileName);
+                MailMergeBase.yw(logFile, StringTable.Get(-155804049) + licenseFileName);
             }
-            mailMergeBase.ReadSettings(licenseFileName, settings);
+            mailMergeBase.br(licenseFileName, settings);
             if (settings.Count < 46)
             {
-                MailMergeBase.WriteLog(logFile, "READ ERROR provided license file: Could not read from file");
+                MailMergeBase.yw(logFile, "READ ERROR provided license file: Could not read from file");
                 System.Environment.Exit(-1);
             }
 
@@ -108,13 +110,13 @@ internal sealed class Program
             licenseText = settings[StringTable.Get(-155811252)];
             if (verboseLogging)
             {
-                MailMergeBase.WriteLog(logFile, "License file read - validating license...");
+                MailMergeBase.yw(logFile, "License file read - validating license...");
             }
 
             licenseType = (cLicenseType)mailMergeBase.ValidateLicense(verboseLogging);
             runLicenseType = cLicenseType.Free;
             licenseType = cLicenseType.Free;
-            MailMergeBase.WriteLog(logFile, StringTable.Get(-155803940) + runLicenseType.ToString() + StringTable.Get(-155803955) + Assembly.GetExecutingAssembly().GetName().Version.ToString());
+            MailMergeBase.yw(logFile, StringTable.Get(-155803940) + runLicenseType.ToString() + StringTable.Get(-155803955) + Assembly.GetExecutingAssembly().GetName().Version.ToString());
 
             if (!licenseType.Equals(cLicenseType.Invalid))
             {
@@ -123,11 +125,11 @@ internal sealed class Program
                     askForFile = false;
                     if (verboseLogging)
                     {
-                        MailMergeBase.WriteLog(logFile, StringTable.Get(-155803972));
+                        MailMergeBase.yw(logFile, StringTable.Get(-155803972));
                     }
                     licenseFileName = SelectSettingsFile(licenseFileName);
                     settings.Clear();
-                    mailMergeBase.ReadSettings(licenseFileName, settings);
+                    mailMergeBase.br(licenseFileName, settings);
                     licenseText = settings[StringTable.Get(-155811252)];
                     runLicenseType = cLicenseType.Free;
                 }
@@ -139,13 +141,13 @@ internal sealed class Program
             {
                 MessageBox.Show(StringTable.Get(-155804010) + System.Environment.NewLine + licenseFileName, StringTable.Get(-155804302), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            MailMergeBase.WriteLog(logFile, StringTable.Get(-155804305) + loadException.Message);
+            MailMergeBase.yw(logFile, StringTable.Get(-155804305) + loadException.Message);
             System.Environment.Exit(-1);
         }
 
         if (string.IsNullOrEmpty(licenseText) || licenseType == cLicenseType.Invalid)
         {
-            MailMergeBase.WriteLog(logFile, StringTable.Get(-155804342));
+            MailMergeBase.yw(logFile, StringTable.Get(-155804342));
             System.Environment.Exit(-1);
         }
         if (SystemInformation.UserInteractive)
@@ -198,7 +200,7 @@ internal sealed class Program
         }
         if (runLicenseType == cLicenseType.Free && !fullConnectionString.ToLower().Contains(StringTable.Get(-155804578)))
         {
-            MailMergeBase.WriteLog(logFile, StringTable.Get(-155804619));
+            MailMergeBase.yw(logFile, StringTable.Get(-155804619));
             System.Environment.Exit(-1);
         }
 
@@ -221,8 +223,8 @@ internal sealed class Program
                 {
                     throw new System.Exception(StringTable.Get(-155804429));
                 }
-                queryHelper.Attach(connection);
-                query = queryHelper.PrepareQuery(query, settings[StringTable.Get(-155804455)].ToString());
+                queryHelper.temp(connection);
+                query = queryHelper.SQLFilteredCommaDelimitedList(query, settings[StringTable.Get(-155804455)].ToString());
                 OleDbCommand command = new OleDbCommand(query, connection);
                 OleDbDataReader reader = command.ExecuteReader();
                 if (reader.HasRows)
@@ -261,12 +263,12 @@ internal sealed class Program
                         hyperlinks = (Dictionary<string, string>)composed[1];
                         if (verboseLogging)
                         {
-                            MailMergeBase.WriteLog(logFile, "Custom hyperlink: " + hyperlinks.Count.ToString());
+                            MailMergeBase.yw(logFile, "Custom hyperlink: " + hyperlinks.Count.ToString());
                         }
                     }
                     else
                     {
-                        MailMergeBase.WriteLog(logFile, "hyperlink dictionary was null");
+                        MailMergeBase.yw(logFile, "hyperlink dictionary was null");
                     }
 
                     string recipient = message.To[0].Address;
@@ -306,7 +308,7 @@ internal sealed class Program
                         statusMessage = statusMessage + StringTable.Get(-155806919) + recipient;
                     }
                     statusMessage = statusMessage + StringTable.Get(-155809535) + Path.GetFileName(licenseFileName).Replace(StringTable.Get(-155803901), StringTable.Get(-155809528));
-                    MailMergeBase.WriteLog(logFile, statusMessage);
+                    MailMergeBase.yw(logFile, statusMessage);
                     reportedCount = sentCount;
                     rowIndex++;
                     message = null;
@@ -329,12 +331,12 @@ internal sealed class Program
         }
         catch (System.Exception databaseException)
         {
-            MailMergeBase.WriteLog(logFile, "Database Error: " + databaseException.Message);
+            MailMergeBase.yw(logFile, "Database Error: " + databaseException.Message);
             rowIndex = -1;
         }
 
         statusMessage = StringTable.Get(-155806969) + reportedCount.ToString() + StringTable.Get(-155806730) + Path.GetFileName(licenseFileName).Replace(StringTable.Get(-155803901), StringTable.Get(-155809528));
-        MailMergeBase.WriteLog(logFile, statusMessage);
+        MailMergeBase.yw(logFile, statusMessage);
 
         // cleanup
         mergeFileSender = null;
@@ -345,7 +347,7 @@ internal sealed class Program
         }
         if (mailMergeBase != null)
         {
-            mailMergeBase.Close();
+            mailMergeBase.ys();
         }
         mailMergeBase = null;
         GC.Collect();
@@ -357,7 +359,7 @@ internal sealed class Program
         if (!SystemInformation.UserInteractive)
         {
             MessageBox.Show(StringTable.Get(-155806744), StringTable.Get(-155806814), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
-            MailMergeBase.WriteLog(logFile, StringTable.Get(-155806817));
+            MailMergeBase.yw(logFile, StringTable.Get(-155806817));
             System.Environment.Exit(-1);
         }
         try
@@ -382,7 +384,7 @@ internal sealed class Program
         {
             MessageBox.Show(ex.Message, StringTable.Get(-155806814), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
             MailMergeBase.EnableLogging(true);
-            MailMergeBase.WriteLog(logFile, StringTable.Get(-155807208) + ex.Message);
+            MailMergeBase.yw(logFile, StringTable.Get(-155807208) + ex.Message);
             System.Environment.Exit(-1);
         }
         return fileName;

@@ -6,10 +6,13 @@ namespace dk
     using Microsoft.Win32;
     using System;
     using System.Diagnostics;
+    using System.IO;
     using System.Reflection;
     using System.Security.Cryptography;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using System.Xml;
 
     internal sealed class c
     {
@@ -20,5 +23,94 @@ namespace dk
         private static string settingsPath = (Assembly.GetExecutingAssembly().GetName().Name + @"\Settings.xml");
         private static TraceSource traceSource = null;
         private static ASCIIEncoding asciiEncoding = new ASCIIEncoding();
+        private static bool loggingEnabled = true;
+
+        // the log file beside the program
+        internal static string bs()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory + assemblyName + ".log";
+        }
+
+        internal static void yw(string logFile, string text)
+        {
+            if (loggingEnabled)
+            {
+                File.AppendAllText(logFile, DateTime.Now.ToString("s") + " " + text + Environment.NewLine);
+            }
+        }
+
+        internal static void EnableLogging(bool enabled)
+        {
+            loggingEnabled = enabled;
+        }
+
+        // reads the appSettings of a settings file into config
+        internal void br(string file, emailBird.ConfigCollection config)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(file);
+            foreach (XmlElement add in document.SelectNodes("/configuration/appSettings/add"))
+            {
+                config[add.GetAttribute("key")] = add.GetAttribute("value");
+            }
+        }
+
+        // writes config as the appSettings of a settings file, one key a line
+        internal void bs(string file, emailBird.ConfigCollection config)
+        {
+            XmlWriterSettings writerSettings = new XmlWriterSettings();
+            writerSettings.Indent = true;
+            using (XmlWriter writer = XmlWriter.Create(file, writerSettings))
+            {
+                writer.WriteStartElement("configuration");
+                writer.WriteStartElement("appSettings");
+                foreach (string key in config.AllKeys)
+                {
+                    writer.WriteStartElement("add");
+                    writer.WriteAttributeString("key", key);
+                    writer.WriteAttributeString("value", config[key]);
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+                writer.WriteEndElement();
+            }
+        }
+
+        // decodes a description written by Encode
+        internal static string bt(string text)
+        {
+            return Encoding.UTF8.GetString(Convert.FromBase64String(text));
+        }
+
+        internal static string Encode(string text)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+        }
+
+        internal static bool yx(string path)
+        {
+            return File.Exists(path) || Directory.Exists(path);
+        }
+
+        internal static bool IsHtml(string text)
+        {
+            return Regex.IsMatch(text, @"<\s*(html|body|p|br|div|table|span|a)\b", RegexOptions.IgnoreCase);
+        }
+
+        // no licence key is issued: every run is the free edition (Program's cLicenseType.Free)
+        internal int ValidateLicense(bool verbose)
+        {
+            if (verbose)
+            {
+                yw(bs(), "No licence key: free edition");
+            }
+            return 1;
+        }
+
+        internal void ys()
+        {
+            isLoaded = false;
+            loadedAssembly = null;
+        }
     }
 }

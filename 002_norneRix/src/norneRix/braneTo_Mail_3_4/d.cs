@@ -45,8 +45,8 @@ namespace dk
         [XmlType("prop")]
         public struct Entry
         {
-            private TKey key;
-            private TValue value;
+            public TKey key;
+            public TValue value;
 
             public Entry(TKey key, TValue val)
             {

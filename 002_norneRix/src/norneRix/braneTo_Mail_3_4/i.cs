@@ -2,6 +2,7 @@ namespace dk
 {
     using System;
     using System.Windows.Forms;
+    using Outlook = Microsoft.Office.Interop.Outlook;
 
     public sealed class i
     {

@@ -52,7 +52,7 @@ namespace norneRix
     }
 
     #region log-error-file
-    private static string _errorLogFile = ac.errorFilePath();
+    private static string _errorLogFile = dk.c.bs();
     #endregion
 
     #region and_lib	// ini_file_manipulations
@@ -387,15 +387,15 @@ namespace norneRix
       if (string.IsNullOrEmpty(strFilter))
         return strSQL;
 
-      string[] Params = { "<clause-separator>" };
+      string[] Params = { StringTable.Get(-155792714) };
 
-      string strCls = (strFilter.StartsWith("select") ? "\r\n            " : "\r\n");
+      string strCls = (strFilter.StartsWith("select") ? "\r\n            " : "\r\n") + strFilter.Substring(0, Math.Max(0, strFilter.IndexOf(Params[0]))) + " ";
 
       string fieldMatch = "+-=~/'()$!@^&><, ";
       string strCompletedMatch = @"\(" + fieldMatch + @"\)",
                   strWhere = @"\" + fieldMatch;
-      string strOWHERE = "<where-keyword>",
-                  strCln = "<where-connector>";
+      string strOWHERE = " WHERE ",
+                  strCln = " AND ";
 
       string[] splitstr = strFilter.Split(Params, StringSplitOptions.None);
       var bits = new StringBuilder();
@@ -417,34 +417,34 @@ namespace norneRix
           }
           else
           {
-            matchcls = Regex.Match(thissplitstr, @"(" + fieldMatch + @")|", RegexOptions.IgnoreCase);
+            matchcls = Regex.Match(thissplitstr, @"(" + Regex.Escape(fieldMatch) + @")|", RegexOptions.IgnoreCase);
           }
           if (!matchcls.Success)
           {
-            matchcls = Regex.Match(thissplitstr, "<date-field-pattern>", RegexOptions.IgnoreCase);
+            matchcls = Regex.Match(thissplitstr, @"\[[^\]]+\]\s*[<>=]+\s*#", RegexOptions.IgnoreCase);
             if (matchcls.Success)
             {
-              matchclsCompleted = Regex.Match(thissplitstr, "<date-value-pattern>", RegexOptions.IgnoreCase);
+              matchclsCompleted = Regex.Match(thissplitstr, "#[^#]+#", RegexOptions.IgnoreCase);
               if (!matchclsCompleted.Success)
                 continue;
-              string strDate = matchclsCompleted.Value.Replace("<date-quote>", string.Empty);
+              string strDate = matchclsCompleted.Value.Replace("#", string.Empty);
               DateTime dateValue;
               if (!DateTime.TryParse(strDate, out dateValue))
                 continue;
-              thissplitstr = thissplitstr.Replace("<date-quote>", "<date-quote-replacement>");
+              thissplitstr = thissplitstr.Replace("#", "'");
             }
             else
             {
-              matchcls = Regex.Match(thissplitstr, "<null-field-pattern>", RegexOptions.IgnoreCase);
-              if (matchcls.Success || thissplitstr.StartsWith("<null-prefix>"))
+              matchcls = Regex.Match(thissplitstr, @"\bnull\b", RegexOptions.IgnoreCase);
+              if (matchcls.Success || thissplitstr.StartsWith("!"))
               {
-                string strNullClause = "<null-clause-start>" + matchclsCompleted.Value + "<null-clause-end>";
-                matchclsCompleted = Regex.Match(thissplitstr, "<null-value-pattern>");
+                string strNullClause = matchclsCompleted.Value + " IS ~NULL";
+                matchclsCompleted = Regex.Match(thissplitstr, @"\bnot\b|$");
                 if (!matchclsCompleted.Success)
                   continue;
                 thissplitstr = strNullClause;
-                string strNot = matchclsCompleted.Value.Equals("<null-value>") ? string.Empty : "<not-keyword>";
-                thissplitstr = thissplitstr.Replace("<null-token>", strNot);
+                string strNot = matchclsCompleted.Value.Equals(string.Empty) ? string.Empty : "NOT ";
+                thissplitstr = thissplitstr.Replace("~", strNot);
               }
               else
               {
