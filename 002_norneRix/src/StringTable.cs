@@ -199,7 +199,7 @@ internal static class StringTable
         { -155794416, "Filters: " },
         { -155794400, "Help" },
         { -155794367, "Help could not be opened: " },
-        { -155794349, "file://" }, // URL prefix of the help page / program
+        { -155794349, "" }, // prefix of the help file / editor path that is started
         { -155794306, "xdg-open" }, // opens the help page (Mono on Linux)
         { -155794295, "*.config" },
         { -155794257, "New settings file" },
@@ -214,7 +214,7 @@ internal static class StringTable
         { -155794079, "Text" }, // file connection kind
         { -155794065, "dBase" }, // file connection kind
         { -155794057, "Access" }, // file connection kind
-        { -155794036, "index.html#" }, // help page + anchor = step name
+        { -155794036, "" }, // help file name prefix: help/<step name>
         { -155794025, "No recipients were returned." },
         { -155793960, "Please wait..." },
         { -155793926, "Reading recipients..." },

@@ -14,6 +14,9 @@ using WizardBase;
 using CrystalDecisions.CrystalReports.Engine;
 using ICSharpCode.SharpZipLib.Zip;
 using Outlook = Microsoft.Office.Interop.Outlook;
+using dk;
+using ar = norneRix.and_lib;
+using k = MessageComposer;
 
 
 internal sealed partial class ap : Form {
@@ -531,6 +534,7 @@ internal sealed partial class ap : Form {
 		ry(value);
 
 		if (!string.IsNullOrEmpty(value)) zk();
+		if (!string.IsNullOrEmpty(value)) zm(value);
 	}
 
 	private static string px = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name.ToString();
@@ -559,7 +563,7 @@ internal sealed partial class ap : Form {
 	protected override void Dispose(bool disposing) {
 		if (disposing && hs != null) hs.Dispose();
 		if (pu != null) pu.ys();
-		if (pv != null) pv.di();
+		if (pv != null) pv.Close();
 
 		base.Dispose(disposing);
 	}

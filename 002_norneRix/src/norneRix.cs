@@ -8,9 +8,13 @@ using System.IO;
 using System.Collections.Generic;
 using PresentationControls;
 
-namespace emailBird {
+using emailBird;
+using norneRix;
+using Strings = dk.c;
+using FileManipulationHandler = dk.c;
+using RecipientService = dk.b;
 
-	internal sealed partial class aMail : System.Windows.Forms.Form {
+	internal sealed partial class ap : System.Windows.Forms.Form {
 
 		private static Dictionary<string, int> mergeFieldIndex;
 
@@ -113,7 +117,7 @@ namespace emailBird {
 			this.butSourceFileBrowse.FileName = string.Empty;
 
 			if(sender.Equals(this.butBouncePopLocation) || sender.Equals(this.butAttachedPathFile)) {
-				if(FileManipulationHandler.IsValidPath(this.bouncePopPassword.Text))
+				if(FileManipulationHandler.yx(this.bouncePopPassword.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.bouncePopPassword.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155794988);
@@ -139,7 +143,7 @@ namespace emailBird {
 			}
 			if(sender.Equals(this.butOriginalFilepath)) {
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155795343);
-				if(FileManipulationHandler.IsValidPath(this.outputPath.Text))
+				if(FileManipulationHandler.yx(this.outputPath.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.outputPath.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155795352);
@@ -170,7 +174,7 @@ namespace emailBird {
 				return;
 			}
 			if(sender.Equals(this.butOpenPath)) {
-				if(FileManipulationHandler.IsValidPath(this.openPath.Text))
+				if(FileManipulationHandler.yx(this.openPath.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.openPath.Text);
 
 				if(this.back.Text.StartsWith(EncodedStrings.Get(-155795449))) {
@@ -188,7 +192,7 @@ namespace emailBird {
 				return;
 			}
 			if(sender.Equals(this.butImageFile)) {
-				if(this.butImageFile.Tag != null && FileManipulationHandler.IsValidPath(this.butImageFile.Tag.ToString()))
+				if(this.butImageFile.Tag != null && FileManipulationHandler.yx(this.butImageFile.Tag.ToString()))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.butImageFile.Tag.ToString());
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155795306);
@@ -206,7 +210,7 @@ namespace emailBird {
 
 				string tmpExt = this.recipientList.Text.IndexOf(EncodedStrings.Get(-155809557)) > 0 ? this.recipientList.Text.Substring(0, this.recipientList.Text.IndexOf(EncodedStrings.Get(-155809557))) : this.recipientList.Text;
 				string tempPath = tmpExt;
-				if(FileManipulationHandler.IsValidPath(tempPath)) {
+				if(FileManipulationHandler.yx(tempPath)) {
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(tempPath);
 				}
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
@@ -241,7 +245,7 @@ namespace emailBird {
 			}
 
 			if(sender.Equals(this.useHost)) {
-				if(FileManipulationHandler.IsValidPath(this.legalTrial.Text))
+				if(FileManipulationHandler.yx(this.legalTrial.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.legalTrial.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793622);
@@ -261,12 +265,12 @@ namespace emailBird {
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793481);
 				this.butSourceFileBrowse.Multiselect = true;
 				string tmpExt = this.attachmentFiles.Text.IndexOf(EncodedStrings.Get(-155809557)) > 0 ? this.attachmentFiles.Text.Substring(0, this.attachmentFiles.Text.IndexOf(EncodedStrings.Get(-155809557))) : this.attachmentFiles.Text;
-				if(FileManipulationHandler.IsValidPath(tmpExt))
+				if(FileManipulationHandler.yx(tmpExt))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(tmpExt);
 
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0 && File.Exists(this.butSourceFileBrowse.FileName)) {
 					this.attachmentFiles.Items.AddRange(this.butSourceFileBrowse.FileNames);
-					this.syncCheckBoxItems(this.attachmentFiles);
+					this.ry(this.attachmentFiles);
 					this.attachFile.Checked = true;
 					this.attachmentFiles.Tag = null;
 				}
@@ -276,13 +280,13 @@ namespace emailBird {
 			if(sender.Equals(this.mergeSource)) {
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793509);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793821);
-				if(FileManipulationHandler.IsValidPath(this.bpReferalURL.Text))
+				if(FileManipulationHandler.yx(this.bpReferalURL.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.bpReferalURL.Text);
 
 				this.butSourceFileBrowse.CheckPathExists = true;
 				this.butSourceFileBrowse.CheckFileExists = false;
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
-					if(FileManipulationHandler.IsValidPath(this.butSourceFileBrowse.FileName)) {
+					if(FileManipulationHandler.yx(this.butSourceFileBrowse.FileName)) {
 						this.bpReferalURL.Text = this.butSourceFileBrowse.FileName;
 					} else if(DialogResult.Yes == MessageBox.Show(this.butSourceFileBrowse.FileName, EncodedStrings.Get(-155793831), MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
 						this.bpReferalURL.Text = this.butSourceFileBrowse.FileName;
@@ -408,8 +412,8 @@ namespace emailBird {
 			}
 			if(this.providerType.Tag != null) {
 				emailBird.ConfigCollection settings = new emailBird.ConfigCollection();
-				Strings.LoadSettings(Application.StartupPath + EncodedStrings.Get(-155793755), settings);
-				this.applySettings(settings);
+				this.pu.br(Application.StartupPath + EncodedStrings.Get(-155793755), settings);
+				this.ry(settings);
 			}
 			this.providerType.Tag = string.Empty;
 		}
@@ -565,7 +569,7 @@ namespace emailBird {
 		}
 
 		private void localMergeTags(object iTwain, string sender) {
-			if(this.getMergeTag(this.unSubEmail) || this.getMergeTag(this.useURL)) {
+			if(this.ry(this.unSubEmail) || this.ry(this.useURL)) {
 				return;
 			}
 			string iff = typeof(TextBox).Equals(iTwain.GetType()) ? ((TextBox)iTwain).Name : typeof(CheckBox).Equals(iTwain.GetType()) ? ((CheckBox)iTwain).Name : typeof(ComboBox).Equals(iTwain.GetType()) ? ((ComboBox)iTwain).Name : ((RichTextBox)iTwain).Name;
@@ -659,7 +663,7 @@ namespace emailBird {
 				this.recipientList.Refresh();
 				RecipientService online = new RecipientService();
 				string s = this.respectDeclaration.Checked ? EncodedStrings.Get(-155809503) : this.warmThank.Checked ? EncodedStrings.Get(-155809458) : this.internalNetwork.Checked ? EncodedStrings.Get(-155809492) : EncodedStrings.Get(-155809472);
-				string[] split = online.GetRecipients(s, this.consultURL.Text, this.frameNumber.Text, this.gatewayAddress.Text).Split(userCommand);
+				string[] split = online.bj(s, this.consultURL.Text, this.frameNumber.Text, this.gatewayAddress.Text).Split(userCommand);
 				this.Cursor = Cursors.Default;
 				this.recipientList.Text = string.Empty;
 				this.recipientList.BackColor = Color.White;
@@ -711,5 +715,29 @@ namespace emailBird {
 			this.Cursor = Cursors.Default;
 			return;
 		}
+
+		// the licence edition under aMail's name (ap.ax)
+		private static class UsageMode { internal const ax Free = ax.Free; }
+
+		// the converter script loaded from legalTrial, released when another is chosen
+		private IScripting.IScript documentHostParty;
+
+		// templates ship in the help folder beside the program
+		private string resourcePrefix {
+			get { return Application.StartupPath + this.pathSeparator + EncodedStrings.Get(-155791865) + this.pathSeparator + EncodedStrings.Get(-155795115) + this.pathSeparator; }
+		}
+
+		// A step's source changed: it may go on again; the report step lists its reports' parameters again
+		private void updateStep(string stepName) {
+			this.LimitWizard.Enabled = true;
+			if(stepName.Equals(EncodedStrings.Get(-155798636)))
+				this.sb();
+		}
+
+		// The report list changed: the parameters listed belong to the old list
+		private void recipientListChanged(object sender, System.EventArgs e) {
+			this.qi.Items.Clear();
+			this.rp.Tag = string.Empty;
+			this.pluginValidator.SetError(this.recipientList, string.Empty);
+		}
 	}
-}

@@ -365,7 +365,7 @@ internal sealed class Program
         try
         {
             DialogResult result = DialogResult.Ignore;
-            frmDatabase dialog = new frmDatabase(fileName);
+            ap dialog = new ap(fileName);
             while (result.Equals(DialogResult.Ignore))
             {
                 result = dialog.ShowDialog();
@@ -373,12 +373,12 @@ internal sealed class Program
                 {
                     System.Environment.Exit(-1);
                 }
-                if (DialogResult.No == MessageBox.Show(StringTable.Get(-155807145) + dialog.GetSelection(), StringTable.Get(-155807193), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                if (DialogResult.No == MessageBox.Show(StringTable.Get(-155807145) + dialog.ry(), StringTable.Get(-155807193), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     System.Environment.Exit(-1);
                 }
             }
-            return dialog.GetSelection();
+            return dialog.ry();
         }
         catch (System.Exception ex)
         {

@@ -8,8 +8,10 @@ using System.Data;
 using System.Data.OleDb;
 using GridViewExtensions;
 
-namespace norneRix {
-    internal sealed partial class frm_rptViewer : Form {
+using emailBird;
+using norneRix;
+using TextHelper = dk.c;
+    internal sealed partial class ap : Form {
         private List<string> getTableNames(string acc) {
             object[] restict={null,null,null,@"TABLE"};
             List<string> tableList=new List<string>();
@@ -32,7 +34,7 @@ namespace norneRix {
                     txt_accConn.Tag=null;
                     return tableList;
                 }
-                looper.setConnection(accConn);
+                pw.temp(accConn);
                 if(acc.Contains(@".mdb")) {
                     dlg_opnFile.FileName=txt_emlFile.Text;
                     tableName=dlg_opnFile.SafeFileName;
@@ -174,10 +176,10 @@ namespace norneRix {
                     }
                 } else if(stepName==StringTable.Get(-155796744)) {
                     if(cbo_table.Enabled&&!btn_refresh.Tag.ToString().Equals(StringTable.Get(-155809452))) {
-                        RefreshTableList(sender,e);
+                        validateSource(sender,e);
                     }
                     if(txt_dataSource.Tag.ToString().Equals(StringTable.Get(-155793032))&&string.IsNullOrEmpty(txt_emlFile.Text)) {
-                        BrowseSourceFile(sender,e);
+                        connectionSelected(sender,e);
                     }
                     if(!txt_emlFile.ReadOnly) {
                         txt_emlFile.Focus();
@@ -195,7 +197,7 @@ namespace norneRix {
                         rbn_srtAll.Tag=getConfigFile();
                     }
                 } else if(stepName==StringTable.Get(-155797435)) {
-                    if(mode==RunMode.Free) {
+                    if(qb==ax.Free) {
                         wizardControl1.CurrentStepIndex=goNext?wizardControl1.CurrentStepIndex+1:wizardControl1.CurrentStepIndex-1;
                     } else {
                         if(cbo_colTo.Items.Count<1) {
@@ -440,7 +442,7 @@ namespace norneRix {
                 epErrors.SetError(txt_emlFile,string.Empty);
                 epErrors.SetError(cbo_provider,string.Empty);
                 if(pnl_busy.Visible) {
-                    btn_busyCancel_Click(btn_busyCancel,new EventArgs());
+                    ts(btn_busyCancel,new EventArgs());
                     PageSMTP.Enabled=false;
                 } else if(string.IsNullOrEmpty(txt_configFile.Text)) {
                     epErrors.SetError(txt_configFile,StringTable.Get(-155791742));
@@ -533,7 +535,7 @@ namespace norneRix {
                     Config2ScreenE(btn_conn,(emailBird.ConfigCollection)txt_configFile.Tag);
                     ClearConnection();
                     btn_conn.Tag=null;
-                    btn_conn_Click(btn_conn,new EventArgs());
+                    sp(btn_conn,new EventArgs());
                 }
             } else if(currentPage==StringTable.Get(-155796076)) {
                 epErrors.SetError(lbl_msgBody,string.Empty);
@@ -578,5 +580,126 @@ namespace norneRix {
 
             return !PageSMTP.Enabled;
         }
+        private bool ValidateEntry(TextBox entry) { return ry(entry); }
+        private bool ValidateEntry(ComboBox entry) { return ry(entry); }
+        private void ClearConnection() {
+            OleDbDataReader reader=btn_conn.Tag as OleDbDataReader;
+            if(reader!=null) {
+                reader.Dispose();
+            }
+            OleDbConnection accConn=txt_accConn.Tag as OleDbConnection;
+            if(accConn!=null&&accConn.State!=ConnectionState.Closed) {
+                accConn.Close();
+            }
+            if(pv!=null) {
+                pv.Close();
+                pv=null;
+            }
+        }
+        private void ValidateFileSource(object sender,EventArgs e) {
+            if(txt_dataSource.Tag==null||!txt_dataSource.Tag.ToString().Equals(StringTable.Get(-155793032))) {
+                return;
+            }
+            string fileName=txt_emlFile.Text.Trim();
+            if(!string.IsNullOrEmpty(fileName)&&!Path.IsPathRooted(fileName)) {
+                fileName=Path.Combine(Application.StartupPath,fileName);
+            }
+            if(string.IsNullOrEmpty(fileName)||!File.Exists(fileName)) {
+                epErrors.SetError(txt_emlFile,StringTable.Get(-155793054));
+                PageSMTP.Enabled=false;
+            } else if(qb==ax.Free&&fileName.ToLower().EndsWith(StringTable.Get(-155795393))) {
+                epErrors.SetError(txt_emlFile,StringTable.Get(-155795415));
+                PageSMTP.Enabled=false;
+            }
+        }
+        private void ValidateSourceDisplay(object sender,EventArgs e) {
+            if(string.IsNullOrEmpty(txt_accConn.Text)) {
+                return;
+            }
+            if(dg_Query.DataSource!=null&&dg_Query.Tag!=null&&cbo_table.Text.Equals(cbo_table.Tag)) {
+                return;
+            }
+            btn_refresh.Tag="dataset";
+            List<string> tables=getTableNames(txt_accConn.Text);
+            if(tables==null||dg_Query.Tag==null) {
+                epErrors.SetError(cbo_table,StringTable.Get(-155792270));
+                btn_refresh.Tag=StringTable.Get(-155809452);
+                PageSMTP.Enabled=false;
+                return;
+            }
+            cbo_table.Tag=cbo_table.Text;
+        }
+        private void PrepareRecipients() {
+            epErrors.SetError(cbo_colTo,string.Empty);
+            if(cbo_colTo.Items.Count>0&&string.IsNullOrEmpty(cbo_colTo.Text)) {
+                epErrors.SetError(cbo_colTo,StringTable.Get(-155792064));
+                PageSMTP.Enabled=false;
+                return;
+            }
+            if(!string.IsNullOrEmpty(cbo_colTo.Text)&&string.IsNullOrEmpty(txt_mailTo.Text)) {
+                txt_mailTo.Text=txt_logFolder.Text.Trim()+cbo_colTo.Text+txt_logFile.Text.Trim();
+            }
+        }
+        private void PrepareMergeFields() {
+            pe.Items.Clear();
+            foreach(object column in cbo_colSort.Items) {
+                pe.Items.Add(column);
+            }
+            if(frm_preview!=null&&frm_preview.Visible) {
+                sf();
+            }
+        }
+        private void RefreshSettings() {
+            if(txt_configFile.Tag!=null) {
+                Config2ScreenE(btn_conn,(emailBird.ConfigCollection)txt_configFile.Tag);
+            }
+            if(pe.Items.Count<1) {
+                PrepareMergeFields();
+            }
+            sd(this,new EventArgs());
+        }
+        private void ShowSummary(object sender,EventArgs e) {
+            if(lbl_rowCount.Tag==null) {
+                int rows=dg_Query.DataSource==null?0:dg_Query.EmbeddedDataGridView.Rows.Count;
+                lbl_rowCount.Tag=rows;
+                lbl_rowCount.Text="Rows: "+rows;
+                lbl_mailOutCount.Tag=qb==ax.Free?Math.Min(rows,20):rows;
+                lbl_mailOutCount.Text="Messages to send: "+lbl_mailOutCount.Tag;
+                lbl_sendStatus.Tag=cbo_ZeroConfig.Text;
+                lbl_sendStatus.Text="Delivery: "+cbo_ZeroConfig.Text+(string.IsNullOrEmpty(txt_smtpHost.Text)?string.Empty:" "+txt_smtpHost.Text);
+            }
+            if(dg_Query.Tag==null) {
+                dg_Query.Tag=string.Empty;
+            }
+            if(lbl_srtFilter.Tag==null) {
+                lbl_srtFilter.Tag=string.Empty;
+            }
+            ClearConnection();
+            btn_conn.Tag=null;
+            sp(btn_conn,e);
+        }
+        private void btn_addSort_Click(object sender,EventArgs e) {
+            ComboBox columns=sender.Equals(cbo_colTo)?cbo_colTo:cbo_colSort;
+            if(columns.SelectedIndex<0&&columns.Items.Count>0) {
+                columns.SelectedIndex=0;
+            }
+            if(string.IsNullOrEmpty(columns.Text)||(sender.Equals(cbo_colTo)&&!string.IsNullOrEmpty(txt_sendValue.Text))) {
+                return;
+            }
+            txt_sendValue.Text=txt_logFolder.Text.Trim()+columns.Text+txt_logFile.Text.Trim();
+        }
+        private void btn_updateBody_Click(object sender,EventArgs e) {
+            string path=txt_archivePath.Text.Trim();
+            if(path.StartsWith(StringTable.Get(-155795094))) {
+                path=Path.Combine(Application.StartupPath,path.Substring(2));
+            }
+            string body=wb_bodyMsg.Visible?wb_bodyMsg.Document.GetElementById(StringTable.Get(-155792103)).InnerHtml:txt_msgBody.Text;
+            if(wb_bodyMsg.Visible) {
+                txt_msgBody.Text=StringTable.Get(-155794713)+body+StringTable.Get(-155794728);
+            }
+            if(Path.IsPathRooted(path)) {
+                txt_msgBody.SaveFile(path,RichTextBoxStreamType.PlainText);
+            }
+            txt_msgBody.Tag=body;
+        }
     }
-}

@@ -12,6 +12,8 @@ using System.Linq;
 using WizardBase;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
+using dk;
+using k = MessageComposer;
 
     internal sealed partial class ap : System.Windows.Forms.Form
     {
@@ -510,7 +512,7 @@ using CrystalDecisions.CrystalReports.Engine;
 
             emailBird.ConfigCollection config = (emailBird.ConfigCollection)ok.Tag;
             // 检查
-            nw.Enabled = ry(sender, config);
+            nw.Enabled = Config2ScreenE(sender, config);
             if (!nw.Enabled)
             {
                 MessageBox.Show(o.dx(-155794641), o.dx(-155794677), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -562,7 +564,7 @@ using CrystalDecisions.CrystalReports.Engine;
             {
                 emailBird.ConfigCollection config = (emailBird.ConfigCollection)ok.Tag;
                 // 检查
-                ry(a, config);
+                Config2ScreenE(a, config);
                 if (!nw.Enabled)
                 {
                     return;
@@ -708,7 +710,7 @@ using CrystalDecisions.CrystalReports.Engine;
                 emailBird.ConfigCollection config = (emailBird.ConfigCollection)ok.Tag;
                 if (!nw.Enabled)
                 {
-                    nw.Enabled = ry(a, config);
+                    nw.Enabled = Config2ScreenE(a, config);
                     if (!nw.Enabled)
                     {
                         return;
@@ -718,7 +720,7 @@ using CrystalDecisions.CrystalReports.Engine;
                 Cursor.Current = Cursors.WaitCursor;
                 object source = jo.Tag;
                 string query = pn.Tag.ToString();
-                query = pw.tz(query, pj.Tag.ToString());
+                query = pw.SQLFilteredCommaDelimitedList(query, pj.Tag.ToString());
                 OleDbConnection connection = null;
                 try
                 {
@@ -752,7 +754,7 @@ using CrystalDecisions.CrystalReports.Engine;
                     {
                         bool createCacheFolder = (qb != ap.ax.Free) && (rl.Checked || rm.Checked);
                         TopMost = false;
-                        object[] result = pv.di(pw, source, config, createCacheFolder);
+                        object[] result = pv.NextMessage(pw, source, config, createCacheFolder);
                         message = (MailMessage)result[0];
                         if (null == message)
                         {

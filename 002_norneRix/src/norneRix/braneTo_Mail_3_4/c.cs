@@ -24,6 +24,7 @@ namespace dk
         private static TraceSource traceSource = null;
         private static ASCIIEncoding asciiEncoding = new ASCIIEncoding();
         private static bool loggingEnabled = true;
+        private emailBird.ConfigCollection current;
 
         // the log file beside the program
         internal static string bs()
@@ -53,11 +54,13 @@ namespace dk
             {
                 config[add.GetAttribute("key")] = add.GetAttribute("value");
             }
+            this.current = config;
         }
 
         // writes config as the appSettings of a settings file, one key a line
         internal void bs(string file, emailBird.ConfigCollection config)
         {
+            this.current = config;
             XmlWriterSettings writerSettings = new XmlWriterSettings();
             writerSettings.Indent = true;
             using (XmlWriter writer = XmlWriter.Create(file, writerSettings))
@@ -92,6 +95,11 @@ namespace dk
             return File.Exists(path) || Directory.Exists(path);
         }
 
+        internal static bool IsFullPath(string path)
+        {
+            return !string.IsNullOrEmpty(path) && path.IndexOfAny(Path.GetInvalidPathChars()) < 0 && Path.IsPathRooted(path);
+        }
+
         internal static bool IsHtml(string text)
         {
             return Regex.IsMatch(text, @"<\s*(html|body|p|br|div|table|span|a)\b", RegexOptions.IgnoreCase);
@@ -107,10 +115,32 @@ namespace dk
             return 1;
         }
 
+        internal static string ReadTemplate(string file)
+        {
+            return File.ReadAllText(file);
+        }
+
+        internal static void ShowStatus(Control control, string text)
+        {
+            control.Text = text;
+            control.Refresh();
+        }
+
         internal void ys()
         {
             isLoaded = false;
             loadedAssembly = null;
+        }
+
+        // the data folder that window h reads and writes, made before h opens; the log trace flushed
+        internal void yn()
+        {
+            h.yz = this.current;
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + assemblyName);
+            if (traceSource != null)
+            {
+                traceSource.Flush();
+            }
         }
     }
 }

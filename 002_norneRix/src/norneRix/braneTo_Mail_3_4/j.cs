@@ -8,7 +8,7 @@ namespace dk
         [STAThread]
         private static void Main(string[] args)
         {
-            ao.hq(args);
+            Program.Main(args);
         }
     }
 }

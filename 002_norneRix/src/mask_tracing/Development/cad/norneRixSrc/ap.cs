@@ -12,6 +12,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using PresentationControls;
 using WizardBase;
 using emailBird;
+using dk;
 
 internal sealed partial class ap
 {
@@ -91,7 +92,7 @@ internal sealed partial class ap
     private void tg(object sender, EventArgs e)
     {
         this.pn.EmbeddedDataGridView.Tag = this.pn.GetFilters();
-        this.sa(sender, e);
+        this.sa();
     }
     private void th(object sender, EventArgs e)
     {
@@ -220,7 +221,7 @@ internal sealed partial class ap
     }
     private void tn(object sender, EventArgs e)
     {
-        this.rz(this.kb, e);
+        this.collectOriginalSource(this.kb, e);
     }
     private void to(object sender, EventArgs e)
     {
@@ -296,7 +297,7 @@ internal sealed partial class ap
         this.ry(configCollection);
         if (this.pv != null)
         {
-            this.pv.di();
+            this.pv.Close();
             this.pv = null;
         }
         this.ts(sender, e);
@@ -416,7 +417,7 @@ internal sealed partial class ap
         string text = (string)e.Data.GetData(typeof(string));
         if (text != null)
         {
-            this.ry(sender, text);
+            this.localMergeTags(sender, text);
         }
     }
     private void rz(object sender, DragEventArgs e)
