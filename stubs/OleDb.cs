@@ -1,6 +1,7 @@
 // Stand-in for System.Data.OleDb (Mono has no OLE DB): only the members norneRix calls, handed to System.Data.Odbc; the Jet provider opens its Data Source with the SQLite ODBC driver.
 using System.Data.Common;
 using System.Data.Odbc;
+using System.Text.RegularExpressions;
 
 namespace System.Data.OleDb
 {
@@ -86,7 +87,8 @@ namespace System.Data.OleDb
 
         public OleDbCommand(string cmdText, OleDbConnection connection)
         {
-            Odbc = new OdbcCommand(cmdText, connection.Odbc);
+            // Jet SQL that SQLite reads otherwise: "SELECT TOP n ..." and "[file].[table]"
+            Odbc = new OdbcCommand(Regex.Replace(Regex.Replace(cmdText, @"\[[^\]]*\.\w+\]\.", ""), @"^\s*SELECT\s+TOP\s+(\d+)\s+(.*)$", "SELECT $2 LIMIT $1", RegexOptions.IgnoreCase | RegexOptions.Singleline), connection.Odbc);
         }
 
         public OleDbDataReader ExecuteReader()

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,8 +13,8 @@ public class BatchTests
     private static readonly string Log = Path.Combine(ProgramFolder, "norneRix.log");
     private static readonly string Mail = Path.Combine(ProgramFolder, "mail");
 
-    // runs norneRix.exe as a user does, in a folder holding the example database; returns what it logged
-    private static string Run(string settings, int rows)
+    // a folder holding the example database with the given number of rows
+    private static string MakeFolder(int rows)
     {
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(folder);
@@ -22,7 +23,12 @@ public class BatchTests
         {
             Odbc(folder, "INSERT INTO contacts VALUES ('Guest " + i + "', 'guest" + i + "@example.org', 'Oslo')");
         }
-        File.WriteAllText(Path.Combine(folder, "batch.config"), settings);
+        return folder;
+    }
+
+    // runs norneRix.exe as a user does, in the folder, on its batch.config; returns what it logged
+    private static string Run(string folder)
+    {
         long logLength = File.Exists(Log) ? new FileInfo(Log).Length : 0;
         Process process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramFolder, "norneRix.exe") + "\" /config:batch")
         {
@@ -31,6 +37,13 @@ public class BatchTests
         });
         process.WaitForExit();
         return File.ReadAllText(Log).Substring((int)logLength);
+    }
+
+    private static string Run(string settings, int rows)
+    {
+        string folder = MakeFolder(rows);
+        File.WriteAllText(Path.Combine(folder, "batch.config"), settings);
+        return Run(folder);
     }
 
     private static void Odbc(string folder, string sql)
@@ -73,5 +86,21 @@ public class BatchTests
         string log = Run(File.ReadAllText("norneRix.config").Replace("Microsoft.Jet.OLEDB.4.0;", "SQLOLEDB;"), 3);
         Assert.Equal(before, MailCount());
         Assert.Contains("The Free edition reads only Microsoft Jet data sources", log);
+    }
+
+    [Fact]
+    public void WizardSavesSettingsThatTheBatchMerges()
+    {
+        string folder = MakeFolder(3);
+        string file = Path.Combine(folder, "batch.config");
+        File.Copy("norneRix.config", file);
+        ap wizard = new ap(file);
+        ((System.Windows.Forms.RadioButton)typeof(ap).GetField("pq", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Checked = true;
+        typeof(ap).GetMethod("si", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+        Assert.Equal(System.Windows.Forms.DialogResult.OK, wizard.DialogResult);
+        Assert.Equal(file, wizard.ry());
+        int before = MailCount();
+        Assert.Contains("Merge finished: 3 messages [batch]", Run(folder));
+        Assert.Equal(before + 3, MailCount());
     }
 }

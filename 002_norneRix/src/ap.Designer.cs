@@ -217,7 +217,7 @@ internal sealed partial class ap
 		// Message: template, markers, addresses, attachments
 		Group(mr, iu, "Template");
 		Row(iu, ne, "Message template:", nd, 360);
-		nd.Tag = string.Empty;
+		nd.Tag = @"[<>{}\r\n]"; // a template that holds markers or HTML is the text itself, not a file to load
 		Beside(nd, mz, "...");
 		Beside(mz, og, "New...", 60);
 		Row(iu, nb, "Merge-field prefix:", nf, 60);

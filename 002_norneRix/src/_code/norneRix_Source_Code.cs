@@ -356,7 +356,8 @@ internal sealed class Program
 
     private static string SelectSettingsFile(string fileName)
     {
-        if (!SystemInformation.UserInteractive)
+        // Mono reports no interactive session on Linux: an X display is one
+        if (!SystemInformation.UserInteractive && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
         {
             MessageBox.Show(StringTable.Get(-155806744), StringTable.Get(-155806814), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
             MailMergeBase.yw(logFile, StringTable.Get(-155806817));

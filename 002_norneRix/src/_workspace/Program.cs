@@ -133,7 +133,7 @@ using TextHelper = dk.c;
         private void StepChangingHandlerE(object sender,WizardBase.GenericCancelEventArgs<WizardBase.WizardControl> e) {
             Cursor=Cursors.WaitCursor;
             epErrors.Clear();
-            epErrors.BlinkRate=0;
+            epErrors.BlinkStyle=ErrorBlinkStyle.NeverBlink;
             e.Cancel=ValidateStepE(wizardControl1.WizardSteps[e.Value.CurrentStepIndex].Name);
 
             int oldLoc=e.Value.CurrentStepIndex;
@@ -575,7 +575,7 @@ using TextHelper = dk.c;
                     }
                 }
             } else {
-                PageSMTP.Enabled=false;
+                PageSMTP.Enabled=true;
             }
 
             return !PageSMTP.Enabled;
