@@ -663,7 +663,7 @@ using RecipientService = dk.b;
 				this.recipientList.Refresh();
 				RecipientService online = new RecipientService();
 				string s = this.respectDeclaration.Checked ? EncodedStrings.Get(-155809503) : this.warmThank.Checked ? EncodedStrings.Get(-155809458) : this.internalNetwork.Checked ? EncodedStrings.Get(-155809492) : EncodedStrings.Get(-155809472);
-				string[] split = online.bj(s, this.consultURL.Text, this.frameNumber.Text, this.gatewayAddress.Text).Split(userCommand);
+				string[] split = online.bj(s, this.consultURL.Text, this.frameNumber.Text, this.gatewayAddress.Text).Split(userCommand, StringSplitOptions.RemoveEmptyEntries);
 				this.Cursor = Cursors.Default;
 				this.recipientList.Text = string.Empty;
 				this.recipientList.BackColor = Color.White;

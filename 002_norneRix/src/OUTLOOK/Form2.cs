@@ -7,6 +7,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GridViewExtensions;
+using dk;
+using LicenseType = ap.ax;
 
 
 namespace emailBird
@@ -25,8 +27,8 @@ namespace emailBird
             nLicenseLevel = com.GetLicenseType(bUseCurrentOutlook);
 
             lblLicense.Text = nLicenseType.ToString() + " " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            c.LogToMemory(sMemoryLog, "App Open " + lblLicense.Text);
-            sMemoryLog = c.GetMemoryLogPath();
+            c.yw(sMemoryLog, "App Open " + lblLicense.Text);
+            sMemoryLog = c.bs();
 
 
             if (!ReloadUserConfig(sUserSettingsFile))
@@ -175,7 +177,7 @@ namespace emailBird
             if (userSettings.Count < 46)
             {
                 MessageBox.Show("File not found at startup:" + Environment.NewLine + file, "...", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                c.LogToMemory(sMemoryLog, "File not found at startup:" + file);
+                c.yw(sMemoryLog, "File not found at startup:" + file);
                 ExitApplication();
                 return false;
             }
@@ -482,7 +484,7 @@ namespace emailBird
                     cnStr = System.AppDomain.CurrentDomain.BaseDirectory + cnStr;
                 }
 
-                if (cnStr.ToLower().EndsWith(".mdb") || cnStr.ToLower().Contains(".accdb"))
+                if (cnStr.ToLower().EndsWith(".mdb") || cnStr.ToLower().Contains(".accdb") || cnStr.ToLower().EndsWith(".db"))
                 {
                     if (nLicenseType == LicenseType.Basic)
                     {
@@ -695,6 +697,118 @@ namespace emailBird
 
             if (sender.Equals(ckSampleMerge))
                 lblStatus.Text = "Refreshing tables...";
+        }
+
+        // the default settings file beside the program, named with Windows separators as ReloadUserConfig cuts it
+        string sUserSettingsFile = System.Windows.Forms.Application.StartupPath + @"\norneRix.config";
+        string sMemoryLog = c.bs();
+        LicenseType nLicenseType = LicenseType.Free;
+        LicenseType nLicenseLevel = LicenseType.Free;
+        bool bUseCurrentOutlook = false;
+        c com = new c();
+        OdbcConnection odbc_con = null;
+        readonly TableLoader tableLoader;
+
+        void ExitApplication()
+        {
+            CloseDataConnection();
+            c.yw(sMemoryLog, "App Close");
+            Close();
+        }
+
+        // the tooltip of the control under the mouse is shown in the status line
+        void lblSettingsFile_MouseEnter(object sender, EventArgs e)
+        {
+            lblStatus.Text = tToolTip.GetToolTip((Control)sender);
+        }
+
+        void lblSettingsFile_MouseLeave(object sender, EventArgs e)
+        {
+            lblStatus.Text = string.Empty;
+        }
+
+        // a new data source: the connection string is built again from the data step and its tables listed
+        void btnSelectNewData_Click(object sender, EventArgs e)
+        {
+            rbSelectNewData.Checked = true;
+            tbDataSource.Text = string.Empty;
+            txtFile_TextChanged(sender, e);
+            btnTestTables_Click(sender, e);
+        }
+
+        // the provider decides the kind of source: a database file (Jet, ACE) or a server reached by ODBC
+        void cbDataSource_TextChanged(object sender, EventArgs e)
+        {
+            bool bFile = cbDataProvider.Text.Contains("OLEDB");
+            cbDataProvider.Tag = bFile ? "FILE" : "SERVER";
+            cbDataSource.Tag = string.IsNullOrEmpty(cbDataSource.Text) ? "FILE" : cbDataSource.Text;
+            cbDataSource.Enabled = !bFile;
+            tbDataServer.Enabled = !bFile;
+            ckIntegratedSecurity.Enabled = !bFile;
+        }
+
+        // the data file of the settings is the database file of the connection, which is built again
+        void txtDataSourcePath_TextChanged(object sender, EventArgs e)
+        {
+            if (cbDataProvider.Tag == null)
+                return;
+
+            tbDataPath.Text = txtDataSourcePath.Text;
+            tbDataSource.Text = string.Empty;
+            txtFile_TextChanged(sender, e);
+        }
+
+        // the tables of a database file, the dbq of the connection string, read as ap.getTableNames reads them
+        List<string> GetFileTables(string cnString)
+        {
+            List<string> slList = new List<string>();
+            string sFile = Regex.Match(cnString, @"dbq=([^;]*)", RegexOptions.IgnoreCase).Groups[1].Value.Trim();
+            OleDbConnection oleCon = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sFile);
+            try
+            {
+                tbDataSource.Tag = oleCon;
+                oleCon.Open();
+                DataTable dtTables = oleCon.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+                foreach (DataRow dr in dtTables.Rows)
+                    slList.Add(dr["TABLE_NAME"].ToString());
+
+                cbTableName.Items.Clear();
+                cbTableName.Items.AddRange(slList.ToArray());
+                cbTableName.Enabled = true;
+                if (cbTableName.Tag != null && slList.Contains(cbTableName.Tag.ToString()))
+                    cbTableName.SelectedItem = cbTableName.Tag.ToString();
+            }
+            catch (Exception ex)
+            {
+                errorProvider1.SetError(cbTableName, "Connection error: " + ex.Message);
+                btnTestTables.Tag = "TestingFailed";
+                cbTableName.Enabled = false;
+                slList = null;
+            }
+            finally
+            {
+                CloseDataConnection();
+            }
+
+            return slList;
+        }
+
+        // lists the tables of an open ODBC connection into the table box
+        sealed class TableLoader
+        {
+            readonly ComboBox cbTables;
+
+            internal TableLoader(ComboBox tables)
+            {
+                cbTables = tables;
+            }
+
+            internal void LoadTables(OdbcConnection odbcCon)
+            {
+                cbTables.Items.Clear();
+                foreach (DataRow dr in odbcCon.GetSchema("Tables").Rows)
+                    cbTables.Items.Add(dr["TABLE_NAME"].ToString());
+            }
         }
     }
 }

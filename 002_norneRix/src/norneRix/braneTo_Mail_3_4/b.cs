@@ -25,29 +25,32 @@ namespace dk
         private int pageCount;
         private int pageIndex;
 
-        // the parameters of a report on the Reporting Services server (ap.sb lists them; RecipientService.GetRecipients);
-        // null when the server cannot be reached with the given login (integrated security when no user is given).
-        // The parameter list itself comes from the server's web methods (reports issue): until then a reachable server gives none.
+        // the parameters of a report on the Reporting Services server (ap.sb lists them; RecipientService.GetRecipients),
+        // one line each as ap.sb lists a Crystal report's: "name [type]" when the name is a merge field in fields,
+        // else with the report's first default value (useDefaults) or marked as having none;
+        // null when the report cannot be had (no server, a refused login, an unknown report: a SOAP fault).
         internal List<string> bj(string report, string format, bool useDefaults, string user, string password, string server, ListBox fields)
         {
-            if (reportingService == null)
-            {
-                reportingService = new norneRix.ReportingService.ReportingService();
-            }
-            reportingService.Credentials = string.IsNullOrEmpty(user) ? CredentialCache.DefaultCredentials : new NetworkCredential(user, password);
-            if (string.IsNullOrEmpty(reportingService.Url))
-            {
-                return null;
-            }
             try
             {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(reportingService.Url);
-                request.Credentials = reportingService.Credentials;
-                request.Timeout = 10000;
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                List<string> lines = new List<string>();
+                foreach (norneRix.ReportingService.ReportParameter parameter in bk(format, user, password, server).GetReportParameters(report, null, false) ?? new norneRix.ReportingService.ReportParameter[0])
                 {
-                    return response.StatusCode == HttpStatusCode.OK ? new List<string>() : null;
+                    string line = parameter.Name + o.dx(-155809535) + parameter.Type;
+                    if (fields != null && (fields.Items.Contains(parameter.Name) || fields.Items.Contains(parameter.Name.Replace(o.dx(-155809511), string.Empty))))
+                    {
+                        lines.Add(line + o.dx(-155809528));
+                    }
+                    else if (!useDefaults || parameter.DefaultValues == null || parameter.DefaultValues.Length == 0)
+                    {
+                        lines.Add(line + o.dx(-155791963));
+                    }
+                    else
+                    {
+                        lines.Add(line + o.dx(-155809305) + parameter.DefaultValues[0] + o.dx(-155809327));
+                    }
                 }
+                return lines;
             }
             catch (Exception)
             {
@@ -55,11 +58,46 @@ namespace dk
             }
         }
 
-        // the reports the server lists, joined by "," (RecipientService.GetRecipients); empty when it cannot be reached
+        // the reports the server lists (their paths), joined by "," (RecipientService.GetRecipients); empty when it cannot be reached
         internal string bj(string credentials, string user, string password, string server)
         {
-            List<string> reports = this.bj(string.Empty, credentials, true, user, password, server, null);
-            return reports == null ? string.Empty : string.Join(",", reports.ToArray());
+            List<string> reports = new List<string>();
+            try
+            {
+                foreach (norneRix.ReportingService.CatalogItem item in bk(credentials, user, password, server).ListChildren(o.dx(-155809574), true) ?? new norneRix.ReportingService.CatalogItem[0])
+                {
+                    if (item.Type == norneRix.ReportingService.ItemTypeEnum.Report)
+                    {
+                        reports.Add(item.Path);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                reports.Clear();
+            }
+            return string.Join(o.dx(-155809557), reports.ToArray());
+        }
+
+        // the proxy at the settings' URL, or at server (host or host:port) when one is given, logged on with user and
+        // password unless the credentials are "Integrated" or no user is given (then as the program's user)
+        private static norneRix.ReportingService.ReportingService bk(string credentials, string user, string password, string server)
+        {
+            if (reportingService == null)
+            {
+                reportingService = new norneRix.ReportingService.ReportingService();
+            }
+            UriBuilder url = new UriBuilder(norneRix.Properties.Settings.Default.norneRix_ReportingService_ReportingService);
+            if (!string.IsNullOrEmpty(server))
+            {
+                Uri host = new Uri(Uri.UriSchemeHttp + Uri.SchemeDelimiter + server.Trim());
+                url.Host = host.Host;
+                url.Port = host.IsDefaultPort ? url.Port : host.Port;
+            }
+            reportingService.Url = url.Uri.AbsoluteUri;
+            reportingService.Credentials = string.IsNullOrEmpty(user) || o.dx(-155809472).Equals(credentials) ? CredentialCache.DefaultCredentials : new NetworkCredential(user, password);
+            reportingService.Timeout = 10000;
+            return reportingService;
         }
     }
 }

@@ -13,6 +13,7 @@ namespace dk
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using System.Xml;
+    using LicenseType = global::ap.ax;
 
     internal sealed class c
     {
@@ -25,6 +26,7 @@ namespace dk
         private static ASCIIEncoding asciiEncoding = new ASCIIEncoding();
         private static bool loggingEnabled = true;
         private emailBird.ConfigCollection current;
+        private static bool useCurrentOutlook = false;
 
         // the log file beside the program
         internal static string bs()
@@ -113,6 +115,40 @@ namespace dk
                 yw(bs(), "No licence key: free edition");
             }
             return 1;
+        }
+
+        // frmUserSettings: the licence level, from the same validation as Program's (no key: free edition)
+        internal LicenseType GetLicenseType(bool verbose)
+        {
+            return (LicenseType)ValidateLicense(verbose);
+        }
+
+        // frmUserSettings: no service code is issued with the free edition, so none is valid
+        internal static bool IsValidCode(string code)
+        {
+            return false;
+        }
+
+        // frmUserSettings: reads a settings file named with Windows separators; a missing file reads no keys
+        internal void getConfigFileAppSettings(string file, emailBird.ConfigCollection config)
+        {
+            file = file.Replace('\\', Path.DirectorySeparatorChar);
+            if (File.Exists(file))
+            {
+                br(file, config);
+            }
+        }
+
+        // frmUserSettings: whether the current Outlook session is used (settings key UseCurrentOutlook)
+        internal static void flipSetting(bool useCurrent)
+        {
+            useCurrentOutlook = useCurrent;
+        }
+
+        // frmUserSettings: the client-side culling rules of ClientSideExclussions, one a line, without markup
+        internal static string GetCullingText(string text)
+        {
+            return Regex.Replace(text, @"<[^>]*>|\{", string.Empty).Trim();
         }
 
         internal static string ReadTemplate(string file)

@@ -16,7 +16,7 @@ using dk;
 
 internal sealed partial class ap
 {
-    private enum ax
+    internal enum ax
     {
         Demo,
         Free,
