@@ -400,6 +400,7 @@ using RecipientService = dk.b;
 				if(index >= 0)
 					this.providerType.Text = this.providerType.Items[index].ToString();
 			}
+			this.providerOptions.Tag = EncodedStrings.Get(-155791830); // a server unless FILE or None below (bntWiz_ClickE shows DataLogin for it)
 			if(this.providerType.Text.StartsWith(EncodedStrings.Get(-155793032))) {
 				this.providerOptions.Tag = EncodedStrings.Get(-155793032);
 				this.connectionList.Items.Add(EncodedStrings.Get(-155793721));
@@ -415,7 +416,7 @@ using RecipientService = dk.b;
 				this.pu.br(Application.StartupPath + EncodedStrings.Get(-155793755), settings);
 				this.ry(settings);
 			}
-			this.providerType.Tag = string.Empty;
+			this.providerType.Tag = null;
 		}
 
 		private void connectionChanged(object sender, System.EventArgs e) {

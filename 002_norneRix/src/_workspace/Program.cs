@@ -543,6 +543,8 @@ using TextHelper = dk.c;
                     epErrors.SetError(lbl_msgBody,StringTable.Get(-155805506));
                     PageSMTP.Enabled=false;
                 }
+            } else if(currentPage==StringTable.Get(-155796314)) {
+                sd(); // the converter tool check of the Reports step
             } else if(currentPage==StringTable.Get(-155799019)) {
                 bool isCDOexchange=cbo_ZeroConfig.Text.StartsWith("oExchange");
                 bool isCDOntlm=cbo_ZeroConfig.Text.StartsWith("oNtlm");

@@ -41,6 +41,7 @@ internal sealed partial class ap
         else
         {
             this.pn.FilterBoxPosition = FilterPosition.Top;
+            if (this.pn.Operator != (this.pi.Checked ? LogicalOperators.Or : LogicalOperators.And)) this.pn.Operator = this.pi.Checked ? LogicalOperators.Or : LogicalOperators.And; // all / any shown in the rows
             string[] array = this.pn.GetFilters();
             for (int i = 0; i < array.Length; i++)
             {
@@ -263,7 +264,7 @@ internal sealed partial class ap
         ConfigCollection configCollection = new ConfigCollection();
         if (File.Exists(text))
         {
-            if (DialogResult.Yes != MessageBox.Show(this.ju.FileName, o.dx(-155794423), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            if (DialogResult.Yes != MessageBox.Show(text, o.dx(-155794423), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 return;
             }
@@ -283,11 +284,11 @@ internal sealed partial class ap
                 this.tr(sender, e);
                 return;
             }
-            this.pu.br(o.dx(-155794244), configCollection);
+            this.pu.br(Application.StartupPath + o.dx(-155809574) + o.dx(-155794244), configCollection);
             this.pu.bs(text, configCollection);
             if (!File.Exists(text))
             {
-                MessageBox.Show(o.dx(-155807749) + Environment.NewLine + this.pz, o.dx(-155794257), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(o.dx(-155807749) + Environment.NewLine + text, o.dx(-155794257), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
         }
@@ -331,7 +332,7 @@ internal sealed partial class ap
             text = o.dx(-155788422);
             TreeNode treeNode2 = new TreeNode();
             treeNode2.Text = fileInfo.Name.Substring(0, fileInfo.Name.IndexOf(o.dx(-155792863)));
-            treeNode2.Name = fileInfo.Name;
+            treeNode2.Name = fileInfo.FullName;
             treeNode2.Tag = string.Empty;
             StreamReader streamReader = File.OpenText(path + o.dx(-155809574) + fileInfo.Name);
             string text2 = null;
@@ -409,7 +410,7 @@ internal sealed partial class ap
         this.pz = this.qv.SelectedNode.Name;
         this.ka.SelectedIndex = -1;
         this.zm(this.pz);
-        this.qq.Text = this.qy.Text;
+        this.qq.Text = this.qy.Text.Split(new string[] { o.dx(-155788449) }, StringSplitOptions.None)[0];
         this.qs.Text = this.qv.SelectedNode.Parent.Name;
     }
     private void ry(object sender, DragEventArgs e)

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The settings wizard as Program creates it (new ap(file)), its steps moved by the wizard's Next.
+public class WizardTests
+{
+    private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    private static T Field<T>(ap wizard, string name)
+    {
+        return (T)typeof(ap).GetField(name, Private).GetValue(wizard);
+    }
+
+    private static string Next(ap wizard)
+    {
+        WizardBase.WizardControl steps = Field<WizardBase.WizardControl>(wizard, "mj");
+        typeof(WizardBase.WizardControl).GetMethod("Go", Private).Invoke(steps, new object[] { 1 });
+        return steps.WizardSteps[steps.CurrentStepIndex].Name;
+    }
+
+    // the example settings and database in a folder of their own
+    private static string MakeFolder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        Directory.CreateDirectory(folder);
+        File.Copy(MergeTests.MakeDatabase(), Path.Combine(folder, "example.db"));
+        File.Copy("../../../../002_norneRix/example/example.config", Path.Combine(folder, "wizard.config"));
+        File.Copy("../../../../002_norneRix/example/message.txt", Path.Combine(folder, "message.txt"));
+        return folder;
+    }
+
+    [Fact]
+    public void SettingsStepWithoutANameDoesNotAdvance()
+    {
+        ap wizard = new ap(Path.Combine(MakeFolder(), "wizard.config"));
+        Field<TextBox>(wizard, "ok").Text = string.Empty;
+        Assert.Equal("Start", Next(wizard));
+        Assert.Equal("Enter a name for the settings file.", Field<ErrorProvider>(wizard, "nx").GetError(Field<TextBox>(wizard, "ok")));
+    }
+
+    [Fact]
+    public void DeliveryStepWritesTheSmtpServer()
+    {
+        string file = Path.Combine(MakeFolder(), "wizard.config");
+        ap wizard = new ap(file);
+        Field<ComboBox>(wizard, "kh").SelectedIndex = 0;
+        Field<TextBox>(wizard, "kk").Text = "127.0.0.1";
+        Field<TextBox>(wizard, "kl").Text = "2525";
+        Field<RadioButton>(wizard, "pq").Checked = true;
+        typeof(ap).GetMethod("si", Private).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+        string settings = File.ReadAllText(file);
+        Assert.Contains("<add key=\"SendMode\" value=\"SMTP\" />", settings);
+        Assert.Contains("<add key=\"SMTPServer\" value=\"127.0.0.1\" />", settings);
+        Assert.Contains("<add key=\"SMTPPort\" value=\"2525\" />", settings);
+    }
+
+    [Fact]
+    public void SummaryPreviewsTheFirstFilteredMessage()
+    {
+        string folder = MakeFolder(), current = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = folder;
+        try
+        {
+            ap wizard = new ap(Path.Combine(folder, "wizard.config"));
+            wizard.Show(); // the preview box shows the message only on a shown window
+            Field<TextBox>(wizard, "nd").Text = Path.Combine(folder, "message.txt");
+            typeof(ap).GetMethod("clickActionBouncePop", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty }); // leaving the box loads the body
+            Field<TextBox>(wizard, "ip").Text = "office@example.org";
+            string step = null;
+            for (int i = 0; i < 12 && step != "Summary"; i++)
+            {
+                step = Next(wizard);
+            }
+            Assert.Equal("Summary", step);
+            Assert.Contains("Dear Ann Berg,", Field<RichTextBox>(wizard, "oa").Text);
+            Assert.Contains("merged for ann@example.org in Oslo.", Field<RichTextBox>(wizard, "oa").Text);
+            typeof(ap).GetMethod("sp", Private).Invoke(wizard, new object[] { Field<Button>(wizard, "kz"), EventArgs.Empty });
+            Assert.Contains("Dear Kari Lund", Field<RichTextBox>(wizard, "oa").Text);
+            wizard.Close();
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+        }
+    }
+}
