@@ -200,7 +200,7 @@ internal static class StringTable
         { -155794400, "Help" },
         { -155794367, "Help could not be opened: " },
         { -155794349, "" }, // prefix of the help file / editor path that is started
-        { -155794306, "xdg-open" }, // opens the help page (Mono on Linux)
+        { -155794306, "xdg-open" }, // opens the help page, the product page and the body file (Mono on Linux)
         { -155794295, "*.config" },
         { -155794257, "New settings file" },
         { -155794244, "norneRix.config" }, // the default settings file

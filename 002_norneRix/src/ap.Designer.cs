@@ -351,7 +351,7 @@ internal sealed partial class ap
 		oa.Bounds = ky.Bounds;
 		oa.ReadOnly = true;
 		oo.Controls.Add(oa);
-		oa.Visible = false;
+		ky.Visible = false;
 		End(oo);
 		Row(ny, null, null, lr, 640);
 		Row(ny, null, null, ls, 640);

@@ -66,7 +66,7 @@ using RecipientService = dk.b;
 
 			MemoryStream msTemporary;
 			try {
-				while(this.bouncePop.ReadyState != WebBrowserReadyState.Complete)
+				if(this.bouncePop.ReadyState != WebBrowserReadyState.Complete)
 					Application.DoEvents();
 
 				if(this.bouncePopPort.Tag == null) {

@@ -550,7 +550,7 @@ using k = MessageComposer;
         /// <param name="e"></param>
         private void sj(object a, EventArgs e)
         {
-            System.Diagnostics.Process.Start(o.dx(-155794476));
+            System.Diagnostics.Process.Start(o.dx(-155794306), o.dx(-155794476));
         }
 
         /// <summary>
