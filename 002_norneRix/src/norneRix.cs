@@ -13,6 +13,7 @@ using norneRix;
 using Strings = dk.c;
 using FileManipulationHandler = dk.c;
 using RecipientService = dk.b;
+using UsageMode = ap.ax;
 
 	internal sealed partial class ap : System.Windows.Forms.Form {
 
@@ -716,9 +717,6 @@ using RecipientService = dk.b;
 			this.Cursor = Cursors.Default;
 			return;
 		}
-
-		// the licence edition under aMail's name (ap.ax)
-		private static class UsageMode { internal const ax Free = ax.Free; }
 
 		// the converter script loaded from legalTrial, released when another is chosen
 		private IScripting.IScript documentHostParty;

@@ -584,20 +584,7 @@ using TextHelper = dk.c;
         }
         private bool ValidateEntry(TextBox entry) { return ry(entry); }
         private bool ValidateEntry(ComboBox entry) { return ry(entry); }
-        private void ClearConnection() {
-            OleDbDataReader reader=btn_conn.Tag as OleDbDataReader;
-            if(reader!=null) {
-                reader.Dispose();
-            }
-            OleDbConnection accConn=txt_accConn.Tag as OleDbConnection;
-            if(accConn!=null&&accConn.State!=ConnectionState.Closed) {
-                accConn.Close();
-            }
-            if(pv!=null) {
-                pv.Close();
-                pv=null;
-            }
-        }
+        private void ClearConnection() { sa(); }
         private void ValidateFileSource(object sender,EventArgs e) {
             if(txt_dataSource.Tag==null||!txt_dataSource.Tag.ToString().Equals(StringTable.Get(-155793032))) {
                 return;
