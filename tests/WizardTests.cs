@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -79,6 +80,41 @@ public class WizardTests
             Assert.Contains("merged for ann@example.org in Oslo.", Field<RichTextBox>(wizard, "oa").Text);
             typeof(ap).GetMethod("sp", Private).Invoke(wizard, new object[] { Field<Button>(wizard, "kz"), EventArgs.Empty });
             Assert.Contains("Dear Kari Lund", Field<RichTextBox>(wizard, "oa").Text);
+            wizard.Close();
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+        }
+    }
+
+    [Fact]
+    public void DataWindowShowsTheRowsFilteredOnScreen()
+    {
+        string folder = MakeFolder(), current = Environment.CurrentDirectory, title = null;
+        Environment.CurrentDirectory = folder;
+        try
+        {
+            ap wizard = new ap(Path.Combine(folder, "wizard.config"));
+            wizard.Show();
+            Next(wizard);
+            Assert.Equal("DataFilter", Next(wizard));
+            // the saved filter keeps the two rows in Oslo; "Berg" typed over it in the box above City keeps one
+            Panel filterBoxes = Field<GridViewExtensions.FilterableDataGrid>(wizard, "pn").Controls.OfType<Panel>().Single();
+            filterBoxes.Controls[2].Text = "Berg";
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (dk.h window in Application.OpenForms.OfType<dk.h>().ToArray())
+                {
+                    title = window.Text;
+                    window.Close();
+                }
+            };
+            closer.Start();
+            Field<Button>(wizard, "ou").PerformClick();
+            closer.Stop();
+            Assert.EndsWith("Data: 1 rows", title);
             wizard.Close();
         }
         finally

@@ -225,7 +225,7 @@ namespace emailBird
             cbDataSourceType.Items.AddRange(new object[] { "None", "Access", "Excel", "MSSQL", "Oracle", "ODBC" });
             Row(stepData, "Data file:", txtDataSourcePath, 420);
             Row(stepData, "Provider:", cbDataProvider, 250);
-            cbDataProvider.Items.AddRange(new object[] { "Microsoft.Jet.OLEDB.4.0", "Microsoft.ACE.OLEDB.12.0", "SQL Server", "Oracle" });
+            cbDataProvider.Items.AddRange(new object[] { "Microsoft.Jet.OLEDB.4.0", "Microsoft.ACE.OLEDB.12.0", "Microsoft Access Driver (*.mdb)", "SQL Server", "Oracle" });
             Row(stepData, "ODBC data source:", cbDataSource, 250);
             Row(stepData, "Server:", tbDataServer, 250);
             Row(stepData, "Database file:", tbDataPath, 330);
@@ -320,6 +320,8 @@ namespace emailBird
             btnTestTables.Click += new EventHandler(btnTestTables_Click);
             ckSampleMerge.CheckedChanged += new EventHandler(btnTestTables_Click);
             rbSelectNewData.Click += new EventHandler(btnSelectNewData_Click);
+            btnSave.Click += new EventHandler(btnSave_Click);
+            objWord.Click += new EventHandler(objWord_Click);
 
             // the status line: progress through the steps and the tooltip of the control under the mouse
             pnlStatus.Dock = DockStyle.Bottom;

@@ -699,6 +699,133 @@ namespace emailBird
                 lblStatus.Text = "Refreshing tables...";
         }
 
+        // the settings as they stand on the form, written back into the settings read (the reverse of SetFormData; keys shown nowhere keep their values)
+        ConfigCollection GetFormData()
+        {
+            ConfigCollection AppSettings = (ConfigCollection)txtSettingsFile.Tag;
+            string key, val;
+
+            for (int idx = 0; idx < AppSettings.Count; idx++)
+            {
+                key = AppSettings.GetKey(idx); val = AppSettings[idx];
+
+                switch (key)
+                {
+                    case "LOGFILE": val = txtMemLogPath.Text; break;
+                    case "EmailLOG": val = txtEmailLogFile.Text; break;
+                    case "sService": val = mtbEmailServerStart.Text; break;
+                    case "ExcelTemplate": val = cbExcelTemplate.Text; break;
+                    case "TemplatePath": val = txtTemplatePath.Text; break;
+                    case "Subject": val = txtSubject.Text; break;
+                    case "EmailColumn": val = txtEmailColumn.Text; break;
+                    case "Signature": val = txtSignature.Text; break;
+                    case "SMTPServer": val = txtSMTPServer.Text; break;
+                    case "SMTPUser": val = txtSMTPUser.Text; break;
+                    case "ReplyTo": val = txtReplyTo.Text; break;
+                    case "SMTPPassword": val = txtSMTPPassword.Text; break;
+                    case "DataSourcePath": val = txtDataSourcePath.Text; break;
+                    case "DataSourceType":
+                        val = cbDataSourceType.Text.Equals("MSSQL") ? "SQLSERVER" : cbDataSourceType.SelectedIndex > 0 ? cbDataSourceType.Text.ToUpper() : string.Empty;
+                        break;
+                    case "cbSendEmails": val = ckSendEmails.Checked ? "yes" : "no"; break;
+                    case "CACP": val = txtSheetNTO.Text; break;
+                    case "cbOverideTest": val = ckOverideTesing.Checked ? "yes" : "no"; break;
+                    case "cbMergeTest": val = ckMergeTesting.Checked ? "yes" : "no"; break;
+                    case "DataConnect": val = txtDataConnect.Text; break;
+                    case "ddlSender": val = ddlSender.Text; break;
+
+                    case "dbConnect":
+                        // the template kind (the first part) is fixed by the edition on the form, and the query is shown nowhere
+                        string[] parts = (val.IndexOf(";") > 0 ? val.Substring(0, val.IndexOf(";")) : val).Split(',');
+                        if (parts.Length < 4)
+                            break;
+
+                        int iTotalLength = parts.Length;
+                        parts[1] = cbDataProvider.Text;
+                        parts[iTotalLength - 2] = tbDataPath.Text;
+                        if (!string.IsNullOrEmpty(cbTableName.Text))
+                            parts[iTotalLength - 1] = cbTableName.Text;
+                        if (iTotalLength > 4)
+                            parts[2] = tbDataServer.Text;
+
+                        val = string.Join(",", parts) + (val.IndexOf(";") > 0 ? val.Substring(val.IndexOf(";")) : string.Empty);
+                        break;
+
+                    case "conOMSS": val = tbDataPassword.Text; break;
+                    case "SMTPSSL": val = ckUseExcelDriver.Checked ? "yes" : string.Empty; break;
+                    case "SMTPPort":
+                        if (ched.EmbeddedDataGridView.Tag != null)
+                            val = (rbSSLPort.Checked ? "SSL: " : "PL: ") + ched.EmbeddedDataGridView.Tag;
+                        break;
+                    case "UseAllTables": val = ckUseAllTables.Checked ? "yes" : "no"; break;
+                    case "UseCurrentOutlook": val = ckUseCurrentOLook.Checked ? "yes" : "no"; break;
+                    case "ClientSideExclussions":
+                        val = txtDetailedLog.Text.Length > 0 ? "<p>Excluded Rows: " + txtDetailedLog.Text + "</p>" : string.Empty;
+                        foreach (string line in txtAdditionalCulling.Lines)
+                            val += "{" + line + "}";
+                        break;
+                    case "ServerName": val = tbNewSrvr.Text.Length + tbNewSrvrRoute.Text.Length > 0 ? tbNewSrvr.Text + " " + tbNewSrvrRoute.Text : string.Empty; break;
+
+                    default: break;
+                }
+                AppSettings[key] = val;
+            }
+            return AppSettings;
+        }
+
+        // Save: the form's settings into the file read at start, or into the file named in the box (beside the program without a folder, ".config" added as Program adds it)
+        void btnSave_Click(object sender, EventArgs e)
+        {
+            string file = txtSettingsFile.Text.Trim();
+            if (System.IO.Directory.Exists(file))
+                file = sUserSettingsFile.Replace('\\', System.IO.Path.DirectorySeparatorChar);
+            else if (System.IO.Path.GetFileName(file).Equals(file))
+                file = System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar + file;
+            if (!file.EndsWith(".config"))
+                file += ".config";
+
+            com.bs(file, GetFormData());
+            c.yw(sMemoryLog, "Settings saved " + file);
+            c.ShowStatus(lblStatus, "Saved " + file);
+        }
+
+        // See the first e-mail: the first row of the saved query and filter merged as the batch merges it
+        void objWord_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(FirstMessage(), "See the first e-mail", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        string FirstMessage()
+        {
+            ConfigCollection settings = GetFormData();
+            string text, query = settings["dbConnect"] ?? string.Empty;
+            OleDbConnection connection = null;
+            try
+            {
+                if (nLicenseType == LicenseType.Free && !settings["DataConnect"].ToLower().Contains(StringTable.Get(-155804578)))
+                    throw new InvalidOperationException(StringTable.Get(-155804619));
+
+                connection = new OleDbConnection(settings["DataConnect"]);
+                connection.Open();
+                norneRix.and_lib library = new norneRix.and_lib();
+                library.temp(connection);
+                query = library.SQLFilteredCommaDelimitedList(query.Substring(query.IndexOf(";") + 1), settings["Filter"]);
+                OleDbDataReader reader = new OleDbCommand(query, connection).ExecuteReader();
+                System.Net.Mail.MailMessage message = reader.HasRows ? (System.Net.Mail.MailMessage)new MessageComposer().NextMessage(library, reader, settings, false)[0] : null;
+                text = message == null ? "The data source has no rows to merge." : "To: " + message.To + Environment.NewLine + "Subject: " + message.Subject + Environment.NewLine + Environment.NewLine + message.Body;
+            }
+            catch (Exception ex)
+            {
+                text = "The data source could not be opened:" + Environment.NewLine + ex.Message;
+            }
+            finally
+            {
+                if (connection != null)
+                    connection.Close();
+            }
+            return text;
+        }
+
         // the default settings file beside the program, named with Windows separators as ReloadUserConfig cuts it
         string sUserSettingsFile = System.Windows.Forms.Application.StartupPath + @"\norneRix.config";
         string sMemoryLog = c.bs();
@@ -736,10 +863,10 @@ namespace emailBird
             btnTestTables_Click(sender, e);
         }
 
-        // the provider decides the kind of source: a database file (Jet, ACE) or a server reached by ODBC
+        // the provider decides the kind of source: a database file (Jet, ACE, the wizard's Access driver) or a server reached by ODBC
         void cbDataSource_TextChanged(object sender, EventArgs e)
         {
-            bool bFile = cbDataProvider.Text.Contains("OLEDB");
+            bool bFile = cbDataProvider.Text.Contains("OLEDB") || cbDataProvider.Text.Contains("Access");
             cbDataProvider.Tag = bFile ? "FILE" : "SERVER";
             cbDataSource.Tag = string.IsNullOrEmpty(cbDataSource.Text) ? "FILE" : cbDataSource.Text;
             cbDataSource.Enabled = !bFile;
@@ -747,13 +874,14 @@ namespace emailBird
             ckIntegratedSecurity.Enabled = !bFile;
         }
 
-        // the data file of the settings is the database file of the connection, which is built again
+        // the data file of the settings is the database file of the connection (dbConnect's when the wizard left it empty), which is built again
         void txtDataSourcePath_TextChanged(object sender, EventArgs e)
         {
             if (cbDataProvider.Tag == null)
                 return;
 
-            tbDataPath.Text = txtDataSourcePath.Text;
+            if (txtDataSourcePath.Text.Length > 0)
+                tbDataPath.Text = txtDataSourcePath.Text;
             tbDataSource.Text = string.Empty;
             txtFile_TextChanged(sender, e);
         }

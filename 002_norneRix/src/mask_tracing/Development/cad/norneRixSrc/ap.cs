@@ -204,6 +204,7 @@ internal sealed partial class ap
     private void tl(object sender, EventArgs e)
     {
         this.ou.Enabled = false;
+        this.Config2ScreenE(this.ou, (ConfigCollection)this.ok.Tag);
         this.pu.yn();
         h h = new h();
         h.ShowDialog();
