@@ -736,7 +736,8 @@ namespace emailBird
 
                     case "dbConnect":
                         // the template kind (the first part) is fixed by the edition on the form, and the query is shown nowhere
-                        string[] parts = (val.IndexOf(";") > 0 ? val.Substring(0, val.IndexOf(";")) : val).Split(',');
+                        int end = val.IndexOf(";") > 0 ? val.IndexOf(";") : val.Length;
+                        string[] parts = val.Substring(0, end).Split(',');
                         if (parts.Length < 4)
                             break;
 
@@ -748,7 +749,7 @@ namespace emailBird
                         if (iTotalLength > 4)
                             parts[2] = tbDataServer.Text;
 
-                        val = string.Join(",", parts) + (val.IndexOf(";") > 0 ? val.Substring(val.IndexOf(";")) : string.Empty);
+                        val = string.Join(",", parts) + val.Substring(end);
                         break;
 
                     case "conOMSS": val = tbDataPassword.Text; break;
