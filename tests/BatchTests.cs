@@ -26,11 +26,11 @@ public class BatchTests
         return folder;
     }
 
-    // runs norneRix.exe as a user does, in the folder, on its batch.config; returns what it logged
+    // runs norneRix.exe as a user does, in the folder, on its Batch.config (the name as typed); returns what it logged
     private static string Run(string folder)
     {
         long logLength = File.Exists(Log) ? new FileInfo(Log).Length : 0;
-        Process process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramFolder, "norneRix.exe") + "\" /config:batch")
+        Process process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramFolder, "norneRix.exe") + "\" /config:Batch")
         {
             WorkingDirectory = folder,
             UseShellExecute = false
@@ -42,7 +42,7 @@ public class BatchTests
     private static string Run(string settings, int rows)
     {
         string folder = MakeFolder(rows);
-        File.WriteAllText(Path.Combine(folder, "batch.config"), settings);
+        File.WriteAllText(Path.Combine(folder, "Batch.config"), settings);
         return Run(folder);
     }
 
@@ -67,7 +67,7 @@ public class BatchTests
         string log = Run(File.ReadAllText("../../../../002_norneRix/example/example.config"), 3);
         Assert.Equal(before + 2, MailCount());
         Assert.Contains("Sent to kari@example.org, subject: Hello Kari Lund", log);
-        Assert.Contains("Merge finished: 2 messages [batch]", log);
+        Assert.Contains("Merge finished: 2 messages [Batch]", log);
     }
 
     [Fact]
@@ -76,7 +76,7 @@ public class BatchTests
         int before = MailCount();
         string log = Run(File.ReadAllText("norneRix.config"), 25);
         Assert.Equal(before + 20, MailCount());
-        Assert.Contains("Merge finished: 20 messages [batch]", log);
+        Assert.Contains("Merge finished: 20 messages [Batch]", log);
     }
 
     [Fact]
@@ -92,7 +92,7 @@ public class BatchTests
     public void WizardSavesSettingsThatTheBatchMerges()
     {
         string folder = MakeFolder(3);
-        string file = Path.Combine(folder, "batch.config");
+        string file = Path.Combine(folder, "Batch.config");
         File.Copy("norneRix.config", file);
         ap wizard = new ap(file);
         ((System.Windows.Forms.RadioButton)typeof(ap).GetField("pq", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Checked = true;
@@ -100,7 +100,7 @@ public class BatchTests
         Assert.Equal(System.Windows.Forms.DialogResult.OK, wizard.DialogResult);
         Assert.Equal(file, wizard.ry());
         int before = MailCount();
-        Assert.Contains("Merge finished: 3 messages [batch]", Run(folder));
+        Assert.Contains("Merge finished: 3 messages [Batch]", Run(folder));
         Assert.Equal(before + 3, MailCount());
     }
 }

@@ -91,6 +91,20 @@ public class MergeTests
         Assert.Equal(new[] { "Kari Lund" }, names("And||[City] LIKE 'Oslo%'||||[Name] LIKE 'K%'"));
         Assert.Equal(new[] { "Ann Berg", "Ola Dahl", "Kari Lund" }, names("Or||[City] LIKE 'Bergen%'||[City] LIKE 'Oslo%'"));
         Assert.Equal(3, names(string.Empty).Count);
+        // a date the grid saves as #date# becomes a date string the data source reads
+        Assert.Equal("SELECT * FROM contacts WHERE ([Born] = '2001-02-03')", library.SQLFilteredCommaDelimitedList("SELECT * FROM contacts", "And||[Born] = #2001-02-03#"));
+    }
+
+    [Fact]
+    public void LibraryReadsEveryRowAndColumnKind()
+    {
+        string file = MakeDatabase();
+        and_lib library = new and_lib();
+        Assert.Equal(new[] { "Ann Berg    7  ", "Ola Dahl    7  ", "Kari Lund    7  " }, library.GetDataReaderNames(Query(file, "SELECT Name, NULL AS Town, 7 AS Visits FROM contacts")));
+        Dictionary<string, string> values = new Dictionary<string, string>();
+        library.DictionaryValues(Query(file, "SELECT Name FROM contacts"), values);
+        Assert.Equal("Kari Lund", values["Name"]);
+        Assert.Equal("Dear {{Town}}", library.SubstituteParamDictionaryValue(values, "Dear {{Town}}", "{{Town}}", "Town"));
     }
 
     [Fact]

@@ -43,6 +43,26 @@ public class WizardTests
     }
 
     [Fact]
+    public void DataStepListsTheTablesOfAnAccessFile()
+    {
+        string folder = MakeFolder();
+        File.Copy(Path.Combine(folder, "example.db"), Path.Combine(folder, "example.mdb"));
+        ap wizard = new ap(Path.Combine(folder, "wizard.config"));
+        ((Button)typeof(ap).GetProperty("btn_refresh", Private).GetValue(wizard)).Tag = string.Empty; // the table list alone, no rows
+        object tables = typeof(ap).GetMethod("getTableNames", Private).Invoke(wizard, new object[] { "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(folder, "example.mdb") });
+        Assert.Equal(new[] { "contacts" }, (System.Collections.Generic.List<string>)tables);
+    }
+
+    [Fact]
+    public void DraggingFromTheFieldListWithNoFieldChosenDoesNothing()
+    {
+        ap wizard = new ap(Path.Combine(MakeFolder(), "wizard.config"));
+        ListBox fields = Field<ListBox>(wizard, "pe");
+        Assert.Null(fields.SelectedItem);
+        typeof(Control).GetMethod("OnMouseMove", Private).Invoke(fields, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 5, 5, 0) });
+    }
+
+    [Fact]
     public void DeliveryStepWritesTheSmtpServer()
     {
         string file = Path.Combine(MakeFolder(), "wizard.config");

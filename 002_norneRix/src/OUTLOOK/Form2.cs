@@ -637,6 +637,8 @@ namespace emailBird
                 }
 
                 tableLoader.LoadTables(odbcCon);
+                foreach (object table in cbTableName.Items)
+                    slList.Add(table.ToString());
             }
             catch (Exception ex)
             {

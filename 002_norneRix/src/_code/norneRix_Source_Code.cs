@@ -52,11 +52,11 @@ internal sealed class Program
             }
             else if (args[i].ToLower().StartsWith(StringTable.Get(-155803673)))
             {
-                licenseFileName = args[i].ToLower().Replace(StringTable.Get(-155803673), string.Empty).Trim();
+                licenseFileName = args[i].Substring(StringTable.Get(-155803673).Length).Trim();
             }
             else if (args[i].ToLower().StartsWith(StringTable.Get(-155803695)))
             {
-                licenseFileName = args[i].ToLower().Replace(StringTable.Get(-155803695), string.Empty).Trim();
+                licenseFileName = args[i].Substring(StringTable.Get(-155803695).Length).Trim();
                 string nextArgument = i + 1 < args.Length ? args[i + 1] : StringTable.Get(-155803685);
                 MailMergeBase.yw(logFile, StringTable.Get(-155803709) + licenseFileName + StringTable.Get(-155803744) + nextArgument);
                 break;
@@ -272,6 +272,7 @@ internal sealed class Program
                     }
 
                     string recipient = message.To[0].Address;
+                    statusMessage = string.Empty;
                     if (mailMode != null)
                     {
                         if (mailMode == StringTable.Get(-155805012))

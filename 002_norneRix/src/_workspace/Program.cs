@@ -35,7 +35,7 @@ using TextHelper = dk.c;
                     return tableList;
                 }
                 pw.temp(accConn);
-                if(acc.Contains(@".mdb")) {
+                if(acc.Contains(@".csv")) { // a text file is its own table; a database lists its tables
                     dlg_opnFile.FileName=txt_emlFile.Text;
                     tableName=dlg_opnFile.SafeFileName;
                     tableList.Add(tableName);
@@ -528,7 +528,7 @@ using TextHelper = dk.c;
                     epErrors.SetError(lbl_msgBody,StringTable.Get(-155792072));
                     PageSMTP.Enabled=false;
                 } else {
-                    if((wb_bodyMsg.Visible&&!wb_bodyMsg.Document.GetElementById(StringTable.Get(-155792103)).InnerHtml.Equals(txt_msgBody.Tag))
+                    if((wb_bodyMsg.Visible&&wb_bodyMsg.Document!=null&&!wb_bodyMsg.Document.GetElementById(StringTable.Get(-155792103)).InnerHtml.Equals(txt_msgBody.Tag))
                        ||(!wb_bodyMsg.Visible&&!txt_msgBody.Text.Equals(txt_msgBody.Tag))) {
                         btn_updateBody_Click(btn_updateBody,new EventArgs());
                     }

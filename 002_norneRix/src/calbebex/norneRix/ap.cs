@@ -77,6 +77,7 @@ using k = MessageComposer;
             else
             {
                 // 建立链接对象
+                ReportDocument report = null;
                 try
                 {
                     ConnectionInfo connection = new ConnectionInfo();
@@ -92,7 +93,7 @@ using k = MessageComposer;
                     }
                     for (int reportIndex = 0; reportIndex < reportPaths.Length; reportIndex++)
                     {
-                        ReportDocument report = new ReportDocument();
+                        report = new ReportDocument();
                         string reportPath = reportPaths[reportIndex].Trim();
                         report.Load(reportPath);
                         // 依次配置数据库并校验报表可用性
@@ -162,6 +163,10 @@ using k = MessageComposer;
                 {
                     nx.SetError(pc, o.dx(-155791880) + pc.Text + o.dx(-155792760) + ex.Message);
                     nw.Enabled = false;
+                    if (report != null)
+                    {
+                        report.Dispose();
+                    }
                 }
             }
         }

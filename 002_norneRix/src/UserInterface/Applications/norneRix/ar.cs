@@ -88,7 +88,7 @@ namespace norneRix
       if (inString.IndexOf(substString) < 0)
         return inString;
 
-      string keyValue = paramList[keyName];
+      string keyValue = paramList.ContainsKey(keyName) ? paramList[keyName] : null;
       if (keyValue == null)
         return inString;
       if (substString.IsDate())
@@ -276,7 +276,7 @@ namespace norneRix
           {
             StringBuilder Bits = new StringBuilder();
             for (int i = 0; i < dr.FieldCount; i++)
-              Bits.Append(dr.GetString(i) + "  ");
+              Bits.Append(strDbVal(dr, dr.GetName(i)) + "  ");
             orderNames.Add(Bits.ToString());
           }
         } // using(OdbcDataReader ...
@@ -289,7 +289,7 @@ namespace norneRix
           {
             StringBuilder Bits = new StringBuilder();
             for (int i = 0; i < dr.FieldCount; i++)
-              Bits.Append(dr.GetString(i) + "  ");
+              Bits.Append(strDbVal(dr, dr.GetName(i)) + "  ");
             orderNames.Add(Bits.ToString());
           }
         } // using(OleDbDataReader ...
@@ -313,7 +313,7 @@ namespace norneRix
             for (int fprm = 0; fprm < dr.FieldCount; fprm++)
             {
               var name = dr.GetName(fprm);
-              dicValues.Add(name, strDbVal(dr, name));
+              dicValues[name] = strDbVal(dr, name);
             }
           } // for(fprm ...
         } // using(OdbcDataReader ...
@@ -327,7 +327,7 @@ namespace norneRix
             for (int fprm = 0; fprm < dr.FieldCount; fprm++)
             {
               var name = dr.GetName(fprm);
-              dicValues.Add(name, strDbVal(dr, name));
+              dicValues[name] = strDbVal(dr, name);
             }
           } // for(fprm ...
         } // using(OleDbDataReader ...
@@ -417,7 +417,8 @@ namespace norneRix
           }
           else
           {
-            matchcls = Regex.Match(thissplitstr, @"(" + Regex.Escape(fieldMatch) + @")|", RegexOptions.IgnoreCase);
+            // a segment without a date comparison ([field] = #date#) stands as it is
+            matchcls = Regex.Match(thissplitstr, @"(" + Regex.Escape(fieldMatch) + @")|^(?!.*\[[^\]]+\]\s*[<>=]+\s*#)", RegexOptions.IgnoreCase);
           }
           if (!matchcls.Success)
           {

@@ -335,26 +335,27 @@ internal sealed partial class ap
             treeNode2.Text = fileInfo.Name.Substring(0, fileInfo.Name.IndexOf(o.dx(-155792863)));
             treeNode2.Name = fileInfo.FullName;
             treeNode2.Tag = string.Empty;
-            StreamReader streamReader = File.OpenText(path + o.dx(-155809574) + fileInfo.Name);
-            string text2 = null;
-            while ((text2 = streamReader.ReadLine()) != null)
+            using (StreamReader streamReader = File.OpenText(path + o.dx(-155809574) + fileInfo.Name))
             {
-                if (!text2.Contains(o.dx(-155802518)))
+                string text2 = null;
+                while ((text2 = streamReader.ReadLine()) != null)
                 {
-                    continue;
-                }
-                text2 = text2.Substring(text2.IndexOf(o.dx(-155788463)) + 7);
-                Match match = Regex.Match(text2, o.dx(-155792735), RegexOptions.IgnoreCase);
-                if (!match.Success)
-                {
+                    if (!text2.Contains(o.dx(-155802518)))
+                    {
+                        continue;
+                    }
+                    text2 = text2.Substring(text2.IndexOf(o.dx(-155788463)) + 7);
+                    Match match = Regex.Match(text2, o.dx(-155792735), RegexOptions.IgnoreCase);
+                    if (!match.Success)
+                    {
+                        break;
+                    }
+                    text2 = text2.Replace(match.Value, string.Empty);
+                    treeNode2.Tag = c.bt(text2.Substring(0, text2.LastIndexOf(o.dx(-155807917)))) + o.dx(-155788449) + fileInfo.CreationTime;
+                    text = match.Value.Replace(o.dx(-155793040), string.Empty).Replace(o.dx(-155809528), string.Empty);
                     break;
                 }
-                text2 = text2.Replace(match.Value, string.Empty);
-                treeNode2.Tag = c.bt(text2.Substring(0, text2.LastIndexOf(o.dx(-155807917)))) + o.dx(-155788449) + fileInfo.CreationTime;
-                text = match.Value.Replace(o.dx(-155793040), string.Empty).Replace(o.dx(-155809528), string.Empty);
-                break;
             }
-            streamReader.Close();
             this.sa(text);
             if (this.qv.SelectedNode == null || !this.qv.SelectedNode.Name.Equals(text))
             {
@@ -453,7 +454,10 @@ internal sealed partial class ap
             return;
         }
         ListBox listBox = (ListBox)sender;
-        listBox.DoDragDrop(listBox.SelectedItem.ToString(), DragDropEffects.Copy);
+        if (listBox.SelectedItem != null)
+        {
+            listBox.DoDragDrop(listBox.SelectedItem.ToString(), DragDropEffects.Copy);
+        }
     }
     private void ry(CheckBoxComboBox comboBox)
     {
