@@ -64,7 +64,7 @@ public class BatchTests
     public void ExampleMergesFilteredRowsIntoPickupFolder()
     {
         int before = MailCount();
-        string log = Run(File.ReadAllText("../../../../002_norneRix/example/example.config"), 3);
+        string log = Run(File.ReadAllText("../../../../norneRix/example/example.config"), 3);
         Assert.Equal(before + 2, MailCount());
         Assert.Contains("Sent to kari@example.org, subject: Hello Kari Lund", log);
         Assert.Contains("Merge finished: 2 messages [Batch]", log);

@@ -21,7 +21,7 @@ public class MergeTests
         using (OdbcConnection connection = new OdbcConnection("Driver=SQLite3;Database=" + file))
         {
             connection.Open();
-            new OdbcCommand(File.ReadAllText("../../../../002_norneRix/example/contacts.sql"), connection).ExecuteNonQuery();
+            new OdbcCommand(File.ReadAllText("../../../../norneRix/example/contacts.sql"), connection).ExecuteNonQuery();
         }
         return file;
     }

@@ -12,7 +12,7 @@ public sealed class ReportServerFixture : IDisposable
 
     public ReportServerFixture()
     {
-        ProcessStartInfo start = new ProcessStartInfo("python3", "../../../../stubs/ReportServer.py 0 ../../../../002_norneRix/example/reports");
+        ProcessStartInfo start = new ProcessStartInfo("python3", "../../../../stubs/ReportServer.py 0 ../../../../norneRix/example/reports");
         start.UseShellExecute = false;
         start.RedirectStandardOutput = true;
         start.RedirectStandardError = true;

@@ -87,7 +87,7 @@ public class UserSettingsTests
         string database = MergeTests.MakeDatabase();
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(folder);
-        File.WriteAllText(Path.Combine(folder, "wizard.config"), File.ReadAllText("../../../../002_norneRix/example/example.config")
+        File.WriteAllText(Path.Combine(folder, "wizard.config"), File.ReadAllText("../../../../norneRix/example/example.config")
             .Replace("1,Microsoft.Jet.OLEDB.4.0,,example.db,contacts", "1,Microsoft Access Driver (*.mdb),," + database + ",contacts"));
         ap wizard = new ap(Path.Combine(folder, "wizard.config"));
         ((RadioButton)typeof(ap).GetField("pq", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard)).Checked = true;

@@ -28,8 +28,8 @@ public class WizardTests
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(folder);
         File.Copy(MergeTests.MakeDatabase(), Path.Combine(folder, "example.db"));
-        File.Copy("../../../../002_norneRix/example/example.config", Path.Combine(folder, "wizard.config"));
-        File.Copy("../../../../002_norneRix/example/message.txt", Path.Combine(folder, "message.txt"));
+        File.Copy("../../../../norneRix/example/example.config", Path.Combine(folder, "wizard.config"));
+        File.Copy("../../../../norneRix/example/message.txt", Path.Combine(folder, "message.txt"));
         return folder;
     }
 

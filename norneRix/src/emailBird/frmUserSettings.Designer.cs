@@ -9,7 +9,7 @@ using WizardBase;
 
 namespace emailBird
 {
-    // frmUserSettings' layout: every control that Form2.cs names, captioned and placed on its wizard step; its handlers wired.
+    // frmUserSettings' layout: every control that frmUserSettings.cs names, captioned and placed on its wizard step; its handlers wired.
     sealed partial class frmUserSettings
     {
         IContainer components = new Container();
