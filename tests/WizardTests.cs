@@ -88,7 +88,7 @@ public class WizardTests
             ap wizard = new ap(Path.Combine(folder, "wizard.config"));
             wizard.Show(); // the preview box shows the message only on a shown window
             Field<TextBox>(wizard, "nd").Text = Path.Combine(folder, "message.txt");
-            typeof(ap).GetMethod("clickActionBouncePop", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty }); // leaving the box loads the body
+            typeof(ap).GetMethod("loadBody", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty }); // leaving the box loads the body
             Field<TextBox>(wizard, "ip").Text = "office@example.org";
             string step = null;
             for (int i = 0; i < 12 && step != "Summary"; i++)

@@ -75,7 +75,7 @@ internal static class StringTable
         { -155806814, "norneRix" },
         { -155806744, "The settings hold no message template, and the settings wizard needs a desktop session." },
         { -155806730, " messages [" },
-        { -155806473, "AmountColumn" }, // merge-field control name 6 (not a settings key)
+        { -155806473, "MailPriority" }, // merge-field control name 6, the priority box (not a settings key)
         { -155806412, "contacts.mdb" },
         { -155806248, "Microsoft.ACE.OLEDB" }, // provider kind prefix
         { -155805506, "This field is required." },
@@ -130,7 +130,7 @@ internal static class StringTable
         { -155800922, "PDF (Acrobat)" }, // report export format
         { -155800886, "CSV" }, // report export format
         { -155800868, "Word" }, // report export format
-        { -155800794, "SqlFilter" }, // merge-field control name 7 (not a settings key)
+        { -155800794, "MailSendValue" }, // merge-field control name 7, the send-value box (not a settings key)
         { -155800477, "MessageHeader" }, // merge-field control name 10 (not a settings key)
         { -155800075, "MessageBody" }, // merge-field control name 9 (not a settings key)
         { -155799710, "Server:" },

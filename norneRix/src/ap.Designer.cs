@@ -150,8 +150,8 @@ internal sealed partial class ap
 
 		// DataLogin: the provider and the login of a server source
 		Group(ml, ii, "Server connection");
-		Row(ii, ln, "Provider:", sourceFeeder, 300);
-		sourceFeeder.Items.AddRange(new object[] { "Microsoft.Jet.OLEDB.4.0", "Microsoft.ACE.OLEDB.12.0", "Microsoft Excel", "ODBC", "SQLOLEDB" });
+		Row(ii, ln, "Provider:", cbo_serverProvider, 300);
+		cbo_serverProvider.Items.AddRange(new object[] { "Microsoft.Jet.OLEDB.4.0", "Microsoft.ACE.OLEDB.12.0", "Microsoft Excel", "ODBC", "SQLOLEDB" });
 		Row(ii, ic, "Data source:", rd, 300);
 		Row(ii, id, "Database:", ru, 300);
 		Row(ii, ik, "Database file:", openPath, 300);
@@ -273,8 +273,8 @@ internal sealed partial class ap
 
 		// Logging: log, folders, reports
 		Row(mx, null, "Write a log", mi);
-		Row(mx, lw, "Log file:", bpReferalURL, 400);
-		Beside(bpReferalURL, lo, "...");
+		Row(mx, lw, "Log file:", txt_logFile, 400);
+		Beside(txt_logFile, lo, "...");
 		Group(mx, ih, "Folders");
 		Row(ih, lx, "Log folder:", ib, 380);
 		Beside(ib, jc, "...");
@@ -410,7 +410,7 @@ internal sealed partial class ap
 		ka.SelectedIndexChanged += new EventHandler(providerTypeChanged);
 		jx.SelectedIndexChanged += new EventHandler(connectionChanged);
 		jx.Leave += new EventHandler(connectionSelected);
-		sourceFeeder.SelectedIndexChanged += new EventHandler(advancedUI);
+		cbo_serverProvider.SelectedIndexChanged += new EventHandler(serverProviderChanged);
 		useOutputFile.CheckedChanged += new EventHandler(toggleOutputFile);
 		ja.CheckedChanged += new EventHandler(sk);
 		kb.Click += new EventHandler(tn);
@@ -429,8 +429,8 @@ internal sealed partial class ap
 		pe.MouseDoubleClick += new MouseEventHandler(rz);
 		pe.MouseMove += new MouseEventHandler(sa);
 		pf.CheckedChanged += new EventHandler(sc);
-		foreach (Control c in new Control[] { mz, og, qo, pd, lo, oq, nz, pm }) c.Click += new EventHandler(collectOriginalSource);
-		nd.Leave += new EventHandler(clickActionBouncePop);
+		foreach (Control c in new Control[] { mz, og, qo, pd, lo, oq, nz, pm }) c.Click += new EventHandler(browseFile);
+		nd.Leave += new EventHandler(loadBody);
 		oc.CheckedChanged += new EventHandler(ti);
 		mu.Click += new EventHandler(sr);
 		oj.Click += new EventHandler(sr);
@@ -441,10 +441,10 @@ internal sealed partial class ap
 		foreach (RadioButton r in new RadioButton[] { qk, ql, qm, qn }) r.CheckedChanged += new EventHandler(sf);
 		nn.SelectedIndexChanged += new EventHandler(tp);
 		mb.TextChanged += new EventHandler(tp);
-		kx.Click += new EventHandler(applyUserCommand);
+		kx.Click += new EventHandler(listReports);
 		pc.Leave += new EventHandler(onLeaveDropDown);
-		pc.TextChanged += new EventHandler(recipientListChanged);
-		readParameters.Click += new EventHandler(clickActionPreview);
+		pc.TextChanged += new EventHandler(reportsChanged);
+		readParameters.Click += new EventHandler(readReportParameters);
 		kt.SelectedIndexChanged += new EventHandler(ta);
 		jq.CellEndEdit += new DataGridViewCellEventHandler(ry);
 		kz.Click += new EventHandler(sp);

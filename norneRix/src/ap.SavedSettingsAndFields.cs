@@ -223,7 +223,7 @@ internal sealed partial class ap
     }
     private void tn(object sender, EventArgs e)
     {
-        this.collectOriginalSource(this.kb, e);
+        this.browseFile(this.kb, e);
     }
     private void to(object sender, EventArgs e)
     {

@@ -49,9 +49,9 @@ internal sealed partial class ap
         {
             cbo_provider.Tag = null;
             cbo_provider.SelectedIndex = provider;
-            txt_dataSource.Text = parts[1];
+            connectionList.Text = parts[1];
             txt_extendedProps.Text = parts[2];
-            txt_emlFile.Text = parts[3];
+            txt_dataFile.Text = parts[3];
             cbo_table.Text = parts[4];
             cbo_table.Tag = parts[4];
         }
@@ -70,10 +70,10 @@ internal sealed partial class ap
         txt_accConn.Text = a[o.dx(-155804552)];
         txt_mailFrom.Text = a[o.dx(-155811312)];
         txt_mailTo.Text = a[o.dx(-155811296)];
-        txt_archivePath.Text = a[o.dx(-155811252)];
+        txt_template.Text = a[o.dx(-155811252)];
         parts = (a[o.dx(-155811332)] ?? string.Empty).Split(o.dx(-155809822).ToCharArray());
-        txt_logFolder.Text = parts[0];
-        txt_logFile.Text = parts.Length > 1 ? parts[1] : string.Empty;
+        txt_mergePrefix.Text = parts[0];
+        txt_mergeSuffix.Text = parts.Length > 1 ? parts[1] : string.Empty;
         value = a[o.dx(-155811113)] ?? string.Empty;
         index = value.IndexOf(o.dx(-155809557));
         rbn_sendValue.Checked = value.Length > 0 && index < 0;
@@ -95,11 +95,11 @@ internal sealed partial class ap
         // 发送方式对应的选项前缀
         value = a[o.dx(-155811657)] ?? string.Empty;
         string mode = value.Equals(o.dx(-155805030)) ? "oExchange" : value.Equals(o.dx(-155811676)) ? "oNtlm" : value.Equals(o.dx(-155805012)) ? "oBasic" : value.Equals(o.dx(-155810604)) ? "oLogin" : value.Equals(o.dx(-155792877)) ? "oSerial" : "oBothShare";
-        for (int i = 0; i < cbo_ZeroConfig.Items.Count; i++)
+        for (int i = 0; i < cbo_delivery.Items.Count; i++)
         {
-            if (cbo_ZeroConfig.Items[i].ToString().StartsWith(mode))
+            if (cbo_delivery.Items[i].ToString().StartsWith(mode))
             {
-                cbo_ZeroConfig.SelectedIndex = i;
+                cbo_delivery.SelectedIndex = i;
                 break;
             }
         }
@@ -110,20 +110,20 @@ internal sealed partial class ap
         txt_sslCert.Text = a[o.dx(-155804807)];
         chk_SMTPssl.Checked = o.dx(-155810642).Equals((a[o.dx(-155810655)] ?? string.Empty).ToLower());
         chk_defaultCredentials.Checked = o.dx(-155810642).Equals((a[o.dx(-155804861)] ?? string.Empty).ToLower());
-        chk_archive.Checked = !o.dx(-155791710).Equals((a[o.dx(-155804156)] ?? string.Empty).ToLower());
+        chk_logging.Checked = !o.dx(-155791710).Equals((a[o.dx(-155804156)] ?? string.Empty).ToLower());
         txt_content.Text = a[o.dx(-155810269)];
         lbl_schedule.Tag = a[o.dx(-155811555)];
         // 描述：[分组] + 编码后的说明
         value = a[o.dx(-155802518)] ?? string.Empty;
         Match match = Regex.Match(value, o.dx(-155792735), RegexOptions.IgnoreCase);
-        txt_filterColumn.Text = match.Success ? match.Value.Replace(o.dx(-155793040), string.Empty).Replace(o.dx(-155809528), string.Empty) : string.Empty;
+        txt_group.Text = match.Success ? match.Value.Replace(o.dx(-155793040), string.Empty).Replace(o.dx(-155809528), string.Empty) : string.Empty;
         try
         {
-            txt_filterText.Text = c.bt(value.Substring(match.Success ? match.Length : 0));
+            txt_description.Text = c.bt(value.Substring(match.Success ? match.Length : 0));
         }
         catch (FormatException)
         {
-            txt_filterText.Text = value.Substring(match.Success ? match.Length : 0);
+            txt_description.Text = value.Substring(match.Success ? match.Length : 0);
         }
     }
 
@@ -151,7 +151,7 @@ internal sealed partial class ap
     /// <summary>
     /// 从文件重新载入邮件正文
     /// </summary>
-    private void ss(object a, EventArgs e) { clickActionBouncePop(a, e); }
+    private void ss(object a, EventArgs e) { loadBody(a, e); }
 
     /// <summary>
     /// 查找编辑正文文件的程序，存入mv.Tag

@@ -10,36 +10,27 @@ using PresentationControls;
 
 using emailBird;
 using norneRix;
-using Strings = dk.c;
 using FileManipulationHandler = dk.c;
-using RecipientService = dk.b;
 using UsageMode = ap.ax;
 
 	internal sealed partial class ap : System.Windows.Forms.Form {
 
 		private static Dictionary<string, int> mergeFieldIndex;
 
-		private void clickActionBouncePop(object sender, System.EventArgs e) {
-			this.bouncePop.Tag = null;
-			this.bouncePopHost.Tag = null;
-			this.bouncePopLogin.Tag = null;
-			this.recipientFile.Text = string.Empty;
+		private void loadBody(object sender, System.EventArgs e) {
+			this.wb_bodyMsg.Tag = null;
+			this.txt_preview.Tag = null;
+			this.wb_preview.Tag = null;
+			this.txt_msgBody.Text = string.Empty;
 
-			CheckBox ext = this.bouncePopSSL;
-			bool whenMatched;
-			if(this.bouncePopPassword.Text.ToLower().EndsWith(EncodedStrings.Get(-155794737)) || this.bouncePopPassword.Text.ToLower().EndsWith(EncodedStrings.Get(-155804568))) {
-				whenMatched = true;
-			} else {
-				whenMatched = false;
-			}
-			ext.Checked = whenMatched;
+			this.chk_htmlBody.Checked = this.txt_template.Text.ToLower().EndsWith(EncodedStrings.Get(-155794737)) || this.txt_template.Text.ToLower().EndsWith(EncodedStrings.Get(-155804568));
 
-			if(string.IsNullOrEmpty(this.bouncePopPassword.Text))
+			if(string.IsNullOrEmpty(this.txt_template.Text))
 				return;
 
-			string pattern = this.bouncePopPassword.Tag.ToString();
+			string pattern = this.txt_template.Tag.ToString();
 			if(!string.IsNullOrEmpty(pattern)) {
-				Match match = Regex.Match(this.bouncePopPassword.Text, pattern, RegexOptions.IgnoreCase);
+				Match match = Regex.Match(this.txt_template.Text, pattern, RegexOptions.IgnoreCase);
 				if(match.Success)
 					return;
 			}
@@ -47,67 +38,67 @@ using UsageMode = ap.ax;
 			if(!startupVal.EndsWith(this.pathSeparator))
 				startupVal += this.pathSeparator;
 
-			if(this.bouncePopPassword.Text.StartsWith(EncodedStrings.Get(-155795094)))
-				this.recipientFile.LoadFile(startupVal + this.bouncePopPassword.Text.Substring(2), RichTextBoxStreamType.PlainText);
+			if(this.txt_template.Text.StartsWith(EncodedStrings.Get(-155795094)))
+				this.txt_msgBody.LoadFile(startupVal + this.txt_template.Text.Substring(2), RichTextBoxStreamType.PlainText);
 			else
-				this.recipientFile.LoadFile(this.bouncePopPassword.Text, RichTextBoxStreamType.PlainText);
+				this.txt_msgBody.LoadFile(this.txt_template.Text, RichTextBoxStreamType.PlainText);
 
 
-			this.recipientFile.Tag = this.recipientFile.Text;
+			this.txt_msgBody.Tag = this.txt_msgBody.Text;
 
-			if(!this.bouncePopSSL.Checked) {
-				this.recipientFile.Visible = true;
-				this.bouncePopPort.Visible = false;
+			if(!this.chk_htmlBody.Checked) {
+				this.txt_msgBody.Visible = true;
+				this.wb_bodyMsg.Visible = false;
 
 				return;
 			}
-			this.recipientFile.Visible = false;
-			this.bouncePopPort.Visible = true;
-			string sourcefile = this.recipientFile.Text;
+			this.txt_msgBody.Visible = false;
+			this.wb_bodyMsg.Visible = true;
+			string sourcefile = this.txt_msgBody.Text;
 
 			MemoryStream msTemporary;
 			try {
-				if(this.bouncePop.ReadyState != WebBrowserReadyState.Complete)
+				if(this.wb_bodyMsg.ReadyState != WebBrowserReadyState.Complete)
 					Application.DoEvents();
 
-				if(this.bouncePopPort.Tag == null) {
+				if(this.wb_bodyMsg.Tag == null) {
 					string[] absolutePath = new string[] { startupVal, EncodedStrings.Get(-155791865), this.pathSeparator, EncodedStrings.Get(-155795115), this.pathSeparator };
 					startupVal = string.Concat(absolutePath);
 
 
 
-					msTemporary = new MemoryStream(Encoding.UTF8.GetBytes(Strings.ReadTemplate(this.resourcePrefix + EncodedStrings.Get(-155795131))));
-					this.recipientFile.LoadFile(msTemporary, RichTextBoxStreamType.PlainText);
+					msTemporary = new MemoryStream(Encoding.UTF8.GetBytes(FileManipulationHandler.ReadTemplate(this.resourcePrefix + EncodedStrings.Get(-155795131))));
+					this.txt_msgBody.LoadFile(msTemporary, RichTextBoxStreamType.PlainText);
 					msTemporary.Close();
 					msTemporary.Dispose();
 
-					this.bouncePopPort.Tag = this.recipientFile.Text;
-					this.bouncePopPort.Navigate(EncodedStrings.Get(-155811783));
-					this.recipientFile.Text = this.recipientFile.Text.Replace(EncodedStrings.Get(-155795145), EncodedStrings.Get(-155795160) + startupVal + EncodedStrings.Get(-155809327));
+					this.wb_bodyMsg.Tag = this.txt_msgBody.Text;
+					this.wb_bodyMsg.Navigate(EncodedStrings.Get(-155811783));
+					this.txt_msgBody.Text = this.txt_msgBody.Text.Replace(EncodedStrings.Get(-155795145), EncodedStrings.Get(-155795160) + startupVal + EncodedStrings.Get(-155809327));
 
-					this.bouncePopPort.Document.Write(this.recipientFile.Text);
-					while(this.bouncePop.ReadyState != WebBrowserReadyState.Complete)
+					this.wb_bodyMsg.Document.Write(this.txt_msgBody.Text);
+					while(this.wb_bodyMsg.ReadyState != WebBrowserReadyState.Complete)
 						Application.DoEvents();
 
-					this.bouncePopPort.DocumentText = this.recipientFile.Text;
-					while(this.bouncePop.ReadyState != WebBrowserReadyState.Complete)
+					this.wb_bodyMsg.DocumentText = this.txt_msgBody.Text;
+					while(this.wb_bodyMsg.ReadyState != WebBrowserReadyState.Complete)
 						Application.DoEvents();
 
 				}
-				this.bouncePopPort.Document.GetElementById(EncodedStrings.Get(-155792103)).InnerHtml = sourcefile;
-				while(this.bouncePop.ReadyState != WebBrowserReadyState.Complete)
+				this.wb_bodyMsg.Document.GetElementById(EncodedStrings.Get(-155792103)).InnerHtml = sourcefile;
+				while(this.wb_bodyMsg.ReadyState != WebBrowserReadyState.Complete)
 					Application.DoEvents();
 
-				this.recipientFile.Tag = this.bouncePopPort.Document.GetElementById(EncodedStrings.Get(-155792103)).InnerHtml;
+				this.txt_msgBody.Tag = this.wb_bodyMsg.Document.GetElementById(EncodedStrings.Get(-155792103)).InnerHtml;
 			} catch(Exception exp) {
 				System.Console.WriteLine(EncodedStrings.Get(-155795171) + exp.Message);
 				MessageBox.Show(EncodedStrings.Get(-155794960) + exp.Message, EncodedStrings.Get(-155794970), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				this.bouncePopPort.Visible = false;
+				this.wb_bodyMsg.Visible = false;
 			}
-			this.recipientFile.Text = string.Empty;
+			this.txt_msgBody.Text = string.Empty;
 		}
 
-		private void collectOriginalSource(object sender, System.EventArgs e) {
+		private void browseFile(object sender, System.EventArgs e) {
 			if(this.butSourceFileBrowse.Tag != null)
 				return;
 			// Flag that we are in code, so other code does not get called
@@ -117,59 +108,59 @@ using UsageMode = ap.ax;
 			this.butSourceFileBrowse.AddExtension = true;
 			this.butSourceFileBrowse.FileName = string.Empty;
 
-			if(sender.Equals(this.butBouncePopLocation) || sender.Equals(this.butAttachedPathFile)) {
-				if(FileManipulationHandler.yx(this.bouncePopPassword.Text))
-					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.bouncePopPassword.Text);
+			if(sender.Equals(this.btn_browseTemplate) || sender.Equals(this.btn_newTemplate)) {
+				if(FileManipulationHandler.yx(this.txt_template.Text))
+					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_template.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155794988);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155795016);
 				this.butSourceFileBrowse.CheckPathExists = true;
 				this.butSourceFileBrowse.CheckFileExists = false;
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
-					this.bouncePop.Visible = false;
-					this.bouncePopPassword.Text = this.butSourceFileBrowse.FileName;
-					this.recipientFile.Text = string.Empty;
-					this.recipientFile.Tag = string.Empty;
+					this.wb_bodyMsg.Visible = false;
+					this.txt_template.Text = this.butSourceFileBrowse.FileName;
+					this.txt_msgBody.Text = string.Empty;
+					this.txt_msgBody.Tag = string.Empty;
 					if(!File.Exists(this.butSourceFileBrowse.FileName)) {
-						if(DialogResult.Yes == MessageBox.Show(this.bouncePopPassword.Text, EncodedStrings.Get(-155795045), MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-							this.recipientFile.SaveFile(this.bouncePopPassword.Text, RichTextBoxStreamType.PlainText);
+						if(DialogResult.Yes == MessageBox.Show(this.txt_template.Text, EncodedStrings.Get(-155795045), MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
+							this.txt_msgBody.SaveFile(this.txt_template.Text, RichTextBoxStreamType.PlainText);
 						} else {
-							this.bouncePopPassword.Text = string.Empty;
+							this.txt_template.Text = string.Empty;
 						}
 					}
-					this.clickActionBouncePop(sender, e);
+					this.loadBody(sender, e);
 				}
 				this.butSourceFileBrowse.Tag = null;
 				return;
 			}
 			if(sender.Equals(this.butOriginalFilepath)) {
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155795343);
-				if(FileManipulationHandler.yx(this.outputPath.Text))
-					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.outputPath.Text);
+				if(FileManipulationHandler.yx(this.txt_dataFile.Text))
+					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_dataFile.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155795352);
 				if(activeUsageProfile == UsageMode.Free)
 					this.butSourceFileBrowse.Filter = this.butSourceFileBrowse.Filter.Replace(EncodedStrings.Get(-155795408), string.Empty);
-				this.outputPath.Tag = this.outputPath.Text = string.Empty;
+				this.txt_dataFile.Tag = this.txt_dataFile.Text = string.Empty;
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
-					this.outputPath.Text = this.butSourceFileBrowse.FileName;
-					if(string.IsNullOrEmpty(this.outputPath.Text)) {
-						this.pluginValidator.SetError(this.outputPath, EncodedStrings.Get(-155793054));
+					this.txt_dataFile.Text = this.butSourceFileBrowse.FileName;
+					if(string.IsNullOrEmpty(this.txt_dataFile.Text)) {
+						this.pluginValidator.SetError(this.txt_dataFile, EncodedStrings.Get(-155793054));
 						this.butSourceFileBrowse.Tag = null;
 						return;
 					}
 					this.connectionChanged(sender, new System.EventArgs());
-					if(activeUsageProfile == UsageMode.Free && Path.GetExtension(this.outputPath.Text).ToLower().EndsWith(EncodedStrings.Get(-155795393))) {
-						this.pluginValidator.SetError(this.outputPath, EncodedStrings.Get(-155795415));
+					if(activeUsageProfile == UsageMode.Free && Path.GetExtension(this.txt_dataFile.Text).ToLower().EndsWith(EncodedStrings.Get(-155795393))) {
+						this.pluginValidator.SetError(this.txt_dataFile, EncodedStrings.Get(-155795415));
 						this.butSourceFileBrowse.Tag = null;
 						return;
 					}
-					if(this.outputPath.ReadOnly) {
-						this.bouncePopPassword.Text = string.Empty;
-						this.bouncePopPassword.Tag = string.Empty;
+					if(this.txt_dataFile.ReadOnly) {
+						this.txt_template.Text = string.Empty;
+						this.txt_template.Tag = string.Empty;
 						this.tableList.Focus();
 					}
-					this.tooltipHandler.SetToolTip(this.tableList, this.tooltipHandler.GetToolTip(this.tableList) + EncodedStrings.Get(-155795430) + this.outputPath.Text);
+					this.tooltipHandler.SetToolTip(this.tableList, this.tooltipHandler.GetToolTip(this.tableList) + EncodedStrings.Get(-155795430) + this.txt_dataFile.Text);
 				}
 				this.butSourceFileBrowse.Tag = null;
 				return;
@@ -178,7 +169,7 @@ using UsageMode = ap.ax;
 				if(FileManipulationHandler.yx(this.openPath.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.openPath.Text);
 
-				if(this.back.Text.StartsWith(EncodedStrings.Get(-155795449))) {
+				if(this.lbl_openPath.Text.StartsWith(EncodedStrings.Get(-155795449))) {
 					this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155795215);
 					this.butSourceFileBrowse.Title = EncodedStrings.Get(-155795227);
 				} else {
@@ -204,64 +195,63 @@ using UsageMode = ap.ax;
 				this.butSourceFileBrowse.Tag = null;
 				return;
 			}
-			if(sender.Equals(this.opath)) {
+			if(sender.Equals(this.btn_browseReports)) {
 				this.butSourceFileBrowse.Multiselect = true;
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793582);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793585);
 
-				string tmpExt = this.recipientList.Text.IndexOf(EncodedStrings.Get(-155809557)) > 0 ? this.recipientList.Text.Substring(0, this.recipientList.Text.IndexOf(EncodedStrings.Get(-155809557))) : this.recipientList.Text;
-				string tempPath = tmpExt;
-				if(FileManipulationHandler.yx(tempPath)) {
-					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(tempPath);
+				string tmpExt = this.ckl_reports.Text.IndexOf(EncodedStrings.Get(-155809557)) > 0 ? this.ckl_reports.Text.Substring(0, this.ckl_reports.Text.IndexOf(EncodedStrings.Get(-155809557))) : this.ckl_reports.Text;
+				if(FileManipulationHandler.yx(tmpExt)) {
+					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(tmpExt);
 				}
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
-					if(this.recipientList.Items.Count >= 1) {
+					if(this.ckl_reports.Items.Count >= 1) {
 						for(int i = 0; i < this.butSourceFileBrowse.FileNames.Length; i++) {
 							bool newItem = true;
-							for(int j = 0; j < this.recipientList.Items.Count; j++) {
-								if(!this.recipientList.Items[j].Equals(this.butSourceFileBrowse.FileNames[i]))
+							for(int j = 0; j < this.ckl_reports.Items.Count; j++) {
+								if(!this.ckl_reports.Items[j].Equals(this.butSourceFileBrowse.FileNames[i]))
 									continue;
 								newItem = false;
 								break;
 							}
 							if(newItem) {
-								this.recipientList.Items.Add(this.butSourceFileBrowse.FileNames[i]);
+								this.ckl_reports.Items.Add(this.butSourceFileBrowse.FileNames[i]);
 							}
 						}
 					} else {
-						this.recipientList.Items.AddRange(this.butSourceFileBrowse.FileNames);
+						this.ckl_reports.Items.AddRange(this.butSourceFileBrowse.FileNames);
 					}
 
-					this.pluginValidator.SetError(this.recipientList, string.Empty);
-					foreach(CheckBoxComboBoxItem cbi in this.recipientList.CheckBoxItems) {
+					this.pluginValidator.SetError(this.ckl_reports, string.Empty);
+					foreach(CheckBoxComboBoxItem cbi in this.ckl_reports.CheckBoxItems) {
 						if(this.butSourceFileBrowse.FileName.IndexOf(cbi.Text) >= 0)
 							cbi.Checked = true;
 						else
 							cbi.Checked = false;
 					}
-					this.recipientList.Refresh();
+					this.ckl_reports.Refresh();
 				}
 				this.butSourceFileBrowse.Tag = null;
 				return;
 			}
 
-			if(sender.Equals(this.useHost)) {
-				if(FileManipulationHandler.yx(this.legalTrial.Text))
-					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.legalTrial.Text);
+			if(sender.Equals(this.btn_converter)) {
+				if(FileManipulationHandler.yx(this.txt_converter.Text))
+					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_converter.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793622);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793432);
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
-					this.legalTrial.Text = this.butSourceFileBrowse.FileName;
-					if(this.documentHostParty != null) {
-						this.documentHostParty.Release();
-						this.documentHostParty = null;
+					this.txt_converter.Text = this.butSourceFileBrowse.FileName;
+					if(this.converterScript != null) {
+						this.converterScript.Release();
+						this.converterScript = null;
 					}
 				}
 				this.butSourceFileBrowse.Tag = null;
 				return;
 			}
-			if(sender.Equals(this.fileSourceB)) {
+			if(sender.Equals(this.btn_browseAttachments)) {
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793469);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793481);
 				this.butSourceFileBrowse.Multiselect = true;
@@ -272,36 +262,36 @@ using UsageMode = ap.ax;
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0 && File.Exists(this.butSourceFileBrowse.FileName)) {
 					this.attachmentFiles.Items.AddRange(this.butSourceFileBrowse.FileNames);
 					this.ry(this.attachmentFiles);
-					this.attachFile.Checked = true;
+					this.chk_attachments.Checked = true;
 					this.attachmentFiles.Tag = null;
 				}
 				this.butSourceFileBrowse.Tag = null;
 				return;
 			}
-			if(sender.Equals(this.mergeSource)) {
+			if(sender.Equals(this.btn_browseLogFile)) {
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793509);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793821);
-				if(FileManipulationHandler.yx(this.bpReferalURL.Text))
-					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.bpReferalURL.Text);
+				if(FileManipulationHandler.yx(this.txt_logFile.Text))
+					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_logFile.Text);
 
 				this.butSourceFileBrowse.CheckPathExists = true;
 				this.butSourceFileBrowse.CheckFileExists = false;
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
 					if(FileManipulationHandler.yx(this.butSourceFileBrowse.FileName)) {
-						this.bpReferalURL.Text = this.butSourceFileBrowse.FileName;
+						this.txt_logFile.Text = this.butSourceFileBrowse.FileName;
 					} else if(DialogResult.Yes == MessageBox.Show(this.butSourceFileBrowse.FileName, EncodedStrings.Get(-155793831), MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-						this.bpReferalURL.Text = this.butSourceFileBrowse.FileName;
-						File.Create(this.bpReferalURL.Text).Dispose();
+						this.txt_logFile.Text = this.butSourceFileBrowse.FileName;
+						File.Create(this.txt_logFile.Text).Dispose();
 					} else {
-						this.bpReferalURL.Text = string.Empty;
+						this.txt_logFile.Text = string.Empty;
 					}
 				}
 				this.butSourceFileBrowse.Tag = null;
 			}
 		}
 
-		private void advancedUI(object sender, System.EventArgs e) {
-			if(sender.Equals(this.sourceFeeder)) {
+		private void serverProviderChanged(object sender, System.EventArgs e) {
+			if(sender.Equals(this.cbo_serverProvider)) {
 				this.dataSourceText.Text = string.Empty;
 				this.loginText.Text = string.Empty;
 			}
@@ -311,33 +301,33 @@ using UsageMode = ap.ax;
 			this.optionsText.Visible = false;
 			this.sourceLabel.Text = EncodedStrings.Get(-155803254);
 			this.optionsText.Text = EncodedStrings.Get(-155803580);
-			this.back.Text = EncodedStrings.Get(-155803182);
+			this.lbl_openPath.Text = EncodedStrings.Get(-155803182);
 			this.useFile.Visible = false;
-			this.back.Visible = false;
+			this.lbl_openPath.Visible = false;
 			this.openPath.Visible = false;
 			this.butOpenPath.Visible = false;
 
 			this.dataSourceText.ReadOnly = false;
-			this.loginText.ReadOnly = this.integratedSecurity.Checked ? true : false;
+			this.loginText.ReadOnly = this.integratedSecurity.Checked;
 			this.passwordText.ReadOnly = this.loginText.ReadOnly;
 			this.integratedSecurity.Text = EncodedStrings.Get(-155793845);
 			this.integratedSecurity.Visible = false;
 			this.providerHint.Visible = false;
 
-			bool firstKind = this.sourceFeeder.Text.StartsWith(EncodedStrings.Get(-155791646));
-			bool secondKind = this.sourceFeeder.Text.StartsWith(EncodedStrings.Get(-155791667));
-			bool thirdKind = this.sourceFeeder.Text.StartsWith(EncodedStrings.Get(-155806248));
+			bool firstKind = this.cbo_serverProvider.Text.StartsWith(EncodedStrings.Get(-155791646));
+			bool secondKind = this.cbo_serverProvider.Text.StartsWith(EncodedStrings.Get(-155791667));
+			bool thirdKind = this.cbo_serverProvider.Text.StartsWith(EncodedStrings.Get(-155806248));
 			if(firstKind || thirdKind || secondKind) {
 				this.databaseText.Visible = true;
 				this.databaseLabel.Visible = true;
 				this.openPath.Visible = true;
-				this.back.Visible = true;
+				this.lbl_openPath.Visible = true;
 				this.butOpenPath.Visible = true;
 				if(string.IsNullOrEmpty(this.databaseText.Text))
 					this.databaseText.Text = firstKind ? EncodedStrings.Get(-155806412) : secondKind ? EncodedStrings.Get(-155793878) : EncodedStrings.Get(-155793885);
 
 				if(secondKind) {
-					this.back.Text = EncodedStrings.Get(-155793899);
+					this.lbl_openPath.Text = EncodedStrings.Get(-155793899);
 				} else {
 					this.useFile.Visible = true;
 					this.integratedSecurity.Text = EncodedStrings.Get(-155793915);
@@ -350,7 +340,7 @@ using UsageMode = ap.ax;
 					return;
 				}
 			} else {
-				if(this.sourceFeeder.Text.StartsWith(EncodedStrings.Get(-155791633))) {
+				if(this.cbo_serverProvider.Text.StartsWith(EncodedStrings.Get(-155791633))) {
 					this.dataSourceText.ReadOnly = true;
 					this.loginText.ReadOnly = true;
 					this.passwordText.ReadOnly = true;
@@ -358,7 +348,7 @@ using UsageMode = ap.ax;
 					this.integratedSecurity.Visible = true;
 					return;
 				}
-				if(this.sourceFeeder.Text.StartsWith(EncodedStrings.Get(-155791650))) {
+				if(this.cbo_serverProvider.Text.StartsWith(EncodedStrings.Get(-155791650))) {
 					this.sourceLabel.Text = EncodedStrings.Get(-155799710);
 					this.optionsLabel.Visible = true;
 					this.optionsText.Visible = true;
@@ -375,9 +365,9 @@ using UsageMode = ap.ax;
 		}
 
 		private void providerTypeChanged(object sender, System.EventArgs e) {
-			this.outputPath.Tag = string.Empty;
-			this.outputPath.Text = string.Empty;
-			this.outputPath.ReadOnly = true;
+			this.txt_dataFile.Tag = string.Empty;
+			this.txt_dataFile.Text = string.Empty;
+			this.txt_dataFile.ReadOnly = true;
 			this.tableList.Items.Clear();
 			this.tableList.Text = string.Empty;
 			this.tableList.Enabled = false;
@@ -392,10 +382,10 @@ using UsageMode = ap.ax;
 			this.connectionList.Tag = string.Empty;
 			this.connectionList.Items.Clear();
 			this.saveConnection.Checked = false;
-			this.pluginValidator.SetError(this.host, string.Empty);
-			this.pluginValidator.SetError(this.outputPath, string.Empty);
+			this.pluginValidator.SetError(this.txt_accConn, string.Empty);
+			this.pluginValidator.SetError(this.txt_dataFile, string.Empty);
 			this.pluginValidator.SetError(this.providerType, string.Empty);
-			this.opath.Enabled = true;
+			this.btn_browseReports.Enabled = true;
 			if(activeUsageProfile != UsageMode.Free) {
 				int index = this.providerType.SelectedIndex;
 				if(index >= 0)
@@ -429,28 +419,28 @@ using UsageMode = ap.ax;
 			this.tableList.Enabled = false;
 			this.tableList.Text = string.Empty;
 			this.tableList.Items.Clear();
-			this.queryText.ReadOnly = false;
-			this.outputPathLabel.Text = EncodedStrings.Get(-155801465);
+			this.txt_extendedProps.ReadOnly = false;
+			this.lbl_dataFile.Text = EncodedStrings.Get(-155801465);
 			this.hasHeaderRow.Visible = false;
-			this.outputPath.ReadOnly = false;
+			this.txt_dataFile.ReadOnly = false;
 			if(sender.Equals(this.connectionList)) {
-				this.outputPath.Text = string.Empty;
-				this.outputPath.Tag = string.Empty;
-				this.host.Text = string.Empty;
-				this.previewGrid.DataSource = null;
+				this.txt_dataFile.Text = string.Empty;
+				this.txt_dataFile.Tag = string.Empty;
+				this.txt_accConn.Text = string.Empty;
+				this.dg_Query.DataSource = null;
 			}
 			this.connectionList.Tag = string.Empty;
 			this.useOutputFile.Enabled = true;
 			this.columnList.Items.Clear();
-			this.ExchangeAuthorite.Items.Clear();
-			this.pluginValidator.SetError(this.host, string.Empty);
-			this.pluginValidator.SetError(this.outputPath, string.Empty);
+			this.cbo_colTo.Items.Clear();
+			this.pluginValidator.SetError(this.txt_accConn, string.Empty);
+			this.pluginValidator.SetError(this.txt_dataFile, string.Empty);
 			this.pluginValidator.SetError(this.outputServer, string.Empty);
 			this.pluginValidator.SetError(this.connectionList, string.Empty);
 			this.pluginValidator.SetError(this.tableList, string.Empty);
-			if(this.previewForm != null) {
-				this.previewForm.Close();
-				this.previewForm = null;
+			if(this.frm_fields != null) {
+				this.frm_fields.Close();
+				this.frm_fields = null;
 			}
 			if(this.connectionList.SelectedIndex < 0)
 				return;
@@ -460,15 +450,15 @@ using UsageMode = ap.ax;
 			if(this.connectionList.Text.Contains(EncodedStrings.Get(-155794057)) || this.connectionList.Text.Contains(EncodedStrings.Get(-155794079)) || this.connectionList.Text.Contains(EncodedStrings.Get(-155800944)) || this.connectionList.Text.Contains(EncodedStrings.Get(-155794065))) {
 				this.connectionList.Tag = EncodedStrings.Get(-155793032);
 				this.connectionName.Tag = this.connectionList.Text;
-				this.outputPath.ReadOnly = true;
-				this.queryText.ReadOnly = true;
-				this.outputPathLabel.Text = EncodedStrings.Get(-155800999);
+				this.txt_dataFile.ReadOnly = true;
+				this.txt_extendedProps.ReadOnly = true;
+				this.lbl_dataFile.Text = EncodedStrings.Get(-155800999);
 			}
 			if(this.connectionList.Tag.ToString().Equals(EncodedStrings.Get(-155793032))) {
 				this.butOriginalFilepath.Enabled = true;
 			} else if(this.providerOptions.Tag.ToString().Equals(EncodedStrings.Get(-155793032)) || this.providerOptions.Tag.ToString().Equals(EncodedStrings.Get(-155794086))) {
 				this.providerOptions.Enabled = true;
-				this.outputPath.ReadOnly = false;
+				this.txt_dataFile.ReadOnly = false;
 				this.tableList.Enabled = true;
 			}
 			this.butConnect.Enabled = true;
@@ -479,60 +469,60 @@ using UsageMode = ap.ax;
 				return;
 
 			this.butOriginalFilepath.Enabled = true;
-			if(string.IsNullOrEmpty(this.outputPath.Text)) {
+			if(string.IsNullOrEmpty(this.txt_dataFile.Text)) {
 				this.useOutputFile.Checked = true;
-				this.collectOriginalSource(this.butOriginalFilepath, e);
+				this.browseFile(this.butOriginalFilepath, e);
 			}
-			if(string.IsNullOrEmpty(this.outputPath.Text)) {
-				this.pluginValidator.SetError(this.outputPath, EncodedStrings.Get(-155793054));
+			if(string.IsNullOrEmpty(this.txt_dataFile.Text)) {
+				this.pluginValidator.SetError(this.txt_dataFile, EncodedStrings.Get(-155793054));
 				return;
 			}
-			string fileName = this.outputPath.Text;
+			string fileName = this.txt_dataFile.Text;
 			if(fileName.ToLower().EndsWith(EncodedStrings.Get(-155792906))) {
-				this.outputPath.ReadOnly = true;
-				this.queryText.ReadOnly = true;
+				this.txt_dataFile.ReadOnly = true;
+				this.txt_extendedProps.ReadOnly = true;
 				this.connectionHint.Text = EncodedStrings.Get(-155794105);
 				this.hasHeaderRow.Visible = true;
 				this.tooltipHandler.SetToolTip(this.tableList, EncodedStrings.Get(-155794113));
 			} else if(fileName.ToLower().EndsWith(EncodedStrings.Get(-155794149)) || fileName.ToLower().EndsWith(EncodedStrings.Get(-155794757))) {
-				this.outputPath.ReadOnly = true;
-				this.queryText.ReadOnly = true;
+				this.txt_dataFile.ReadOnly = true;
+				this.txt_extendedProps.ReadOnly = true;
 				this.tableList.Enabled = false;
 				this.connectionHint.Text = EncodedStrings.Get(-155794172) + fileName;
 				this.hasHeaderRow.Visible = true;
 			}
-			if(!string.IsNullOrEmpty(this.host.Text) && this.hasHeaderRow.Visible)
-				this.hasHeaderRow.Checked = this.host.Text.ToUpper().Contains(EncodedStrings.Get(-155792681));
+			if(!string.IsNullOrEmpty(this.txt_accConn.Text) && this.hasHeaderRow.Visible)
+				this.hasHeaderRow.Checked = this.txt_accConn.Text.ToUpper().Contains(EncodedStrings.Get(-155792681));
 		}
 
 		// Validate Source Select.  Initialize Selected Tables and Columns
 		private void validateSource(object sender, System.EventArgs e) {
-			if(!this.outputPath.ReadOnly && !this.outputPath.Tag.ToString().Equals(this.outputPath.Text)) {
+			if(!this.txt_dataFile.ReadOnly && !this.txt_dataFile.Tag.ToString().Equals(this.txt_dataFile.Text)) {
 				this.butTest.Tag = string.Empty;
 			} else if(this.tableList.Items.Count > 0) {
-				if(this.outputPath.ReadOnly)
+				if(this.txt_dataFile.ReadOnly)
 					return;
-				if(this.outputPath.Tag.ToString().Equals(this.outputPath.Text))
+				if(this.txt_dataFile.Tag.ToString().Equals(this.txt_dataFile.Text))
 					return;
 			}
 			this.pluginValidator.SetError(this.tableList, string.Empty);
-			this.outputPath.Tag = this.outputPath.Text;
+			this.txt_dataFile.Tag = this.txt_dataFile.Text;
 
 			this.tableList.Items.Clear();
 			this.tableList.Enabled = true;
 
 			this.updateStep(EncodedStrings.Get(-155796744));
 
-			if(string.IsNullOrEmpty(this.host.Text)) {
-				this.LimitWizard.Enabled = false;
+			if(string.IsNullOrEmpty(this.txt_accConn.Text)) {
+				this.btn_stepValid.Enabled = false;
 				this.butTest.Tag = string.Empty;
 				return;
 			}
-			List<string> schemaValidator = this.getTableNames(this.host.Text);
+			List<string> schemaValidator = this.getTableNames(this.txt_accConn.Text);
 
 			if(schemaValidator == null || schemaValidator.Count < 1) {
-				if(!this.outputPath.ReadOnly) {
-					this.pluginValidator.SetError(this.outputPath, EncodedStrings.Get(-155792270));
+				if(!this.txt_dataFile.ReadOnly) {
+					this.pluginValidator.SetError(this.txt_dataFile, EncodedStrings.Get(-155792270));
 				} else {
 					this.pluginValidator.SetError(this.tableList, EncodedStrings.Get(-155805506));
 				}
@@ -558,168 +548,167 @@ using UsageMode = ap.ax;
 
 		// Modify Target Email Column on Display
 		private void syncEmailSelection(object sender, System.EventArgs e) {
-			string ti = this.ExchangeAuthorite.Tag.ToString();
+			string ti = this.cbo_colTo.Tag.ToString();
 			if(string.IsNullOrEmpty(ti)) {
 				return;
 			} else {
-				if(this.ExchangeAuthorite.Items.Count < 1) {
-					this.ExchangeAuthorite.Items.Add(ti);
+				if(this.cbo_colTo.Items.Count < 1) {
+					this.cbo_colTo.Items.Add(ti);
 				}
-				this.ExchangeAuthorite.SelectedItem = ti;
-				this.ExchangeAuthorite.Text = ti;
+				this.cbo_colTo.SelectedItem = ti;
+				this.cbo_colTo.Text = ti;
 			}
 		}
 
-		private void localMergeTags(object iTwain, string sender) {
-			if(this.ry(this.unSubEmail) || this.ry(this.useURL)) {
+		private void localMergeTags(object target, string mergeTag) {
+			if(this.ry(this.txt_mergePrefix) || this.ry(this.txt_mergeSuffix)) {
 				return;
 			}
-			string iff = typeof(TextBox).Equals(iTwain.GetType()) ? ((TextBox)iTwain).Name : typeof(CheckBox).Equals(iTwain.GetType()) ? ((CheckBox)iTwain).Name : typeof(ComboBox).Equals(iTwain.GetType()) ? ((ComboBox)iTwain).Name : ((RichTextBox)iTwain).Name;
-			if(iff != null) {
+			string targetName = ((Control)target).Name;
+			if(targetName != null) {
 				if(mergeFieldIndex == null) {
-					Dictionary<string, int> dyz = new Dictionary<string, int>(15);
-					dyz.Add(EncodedStrings.Get(-155811312), 0);
-					dyz.Add(EncodedStrings.Get(-155811296), 1);
-					dyz.Add(EncodedStrings.Get(-155811087), 2);
-					dyz.Add(EncodedStrings.Get(-155811127), 3);
-					dyz.Add(EncodedStrings.Get(-155811145), 4);
-					dyz.Add(EncodedStrings.Get(-155811298), 5);
-					dyz.Add(EncodedStrings.Get(-155806473), 6);
-					dyz.Add(EncodedStrings.Get(-155800794), 7);
-					dyz.Add(EncodedStrings.Get(-155811252), 8);
-					dyz.Add(EncodedStrings.Get(-155800075), 9);
-					dyz.Add(EncodedStrings.Get(-155800477), 10);
-					dyz.Add(EncodedStrings.Get(-155801750), 11);
-					dyz.Add(EncodedStrings.Get(-155811485), 12);
-					dyz.Add(EncodedStrings.Get(-155811500), 13);
-					dyz.Add(EncodedStrings.Get(-155796016), 14);
-					mergeFieldIndex = dyz;
+					mergeFieldIndex = new Dictionary<string, int>(15);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811312), 0);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811296), 1);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811087), 2);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811127), 3);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811145), 4);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811298), 5);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155806473), 6);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155800794), 7);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811252), 8);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155800075), 9);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155800477), 10);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155801750), 11);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811485), 12);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155811500), 13);
+					mergeFieldIndex.Add(EncodedStrings.Get(-155796016), 14);
 				}
-				int sza;
-				if(mergeFieldIndex.TryGetValue(iff, out sza)) {
-					switch(sza) {
+				int index;
+				if(mergeFieldIndex.TryGetValue(targetName, out index)) {
+					switch(index) {
 						case 0:
-							this.messageHeader.Text = this.messageHeader.Text.Insert(this.messageHeader.SelectionStart, sender);
+							this.txt_mailFrom.Text = this.txt_mailFrom.Text.Insert(this.txt_mailFrom.SelectionStart, mergeTag);
 							break;
 						case 1:
-							this.senderName.Text = sender;
+							this.txt_mailTo.Text = mergeTag;
 							break;
 						case 2:
-							this.ccAddresses.Text = this.ccAddresses.Text.Insert(this.ccAddresses.SelectionStart, sender);
+							this.txt_mailCc.Text = this.txt_mailCc.Text.Insert(this.txt_mailCc.SelectionStart, mergeTag);
 							break;
 						case 3:
-							this.subjectLine.Text = sender;
+							this.txt_mailBcc.Text = mergeTag;
 							break;
 						case 4:
-							this.sourceColumn.Text = sender;
+							this.txt_replyTo.Text = mergeTag;
 							break;
 						case 5:
-							this.attachmentColumn.Text = sender;
+							this.txt_msgSubject.Text = mergeTag;
 							break;
 						case 6:
-							this.amountColumn.Text = sender;
+							this.txt_mailPriority.Text = mergeTag;
 							break;
 						case 7:
-							this.sqlFilter.Text = sender;
+							this.txt_sendValue.Text = mergeTag;
 							break;
 						case 8:
-							this.bouncePopPassword.Text = sender;
+							this.txt_template.Text = mergeTag;
 							break;
 						case 9:
-							this.messageBody.Text = this.messageBody.Text.Insert(this.messageBody.SelectionStart, sender);
+							this.messageBody.Text = this.messageBody.Text.Insert(this.messageBody.SelectionStart, mergeTag);
 							break;
 						case 10:
-							this.rawFileHeader.Text = this.rawFileHeader.Text.Insert(this.rawFileHeader.SelectionStart, sender);
+							this.rawFileHeader.Text = this.rawFileHeader.Text.Insert(this.rawFileHeader.SelectionStart, mergeTag);
 							break;
 						case 11:
 							this.attachmentFiles.Items.Clear();
 							this.attachmentFiles.Text = string.Empty;
-							this.attachmentFiles.Tag = sender;
-							this.attachFile.Checked = true;
+							this.attachmentFiles.Tag = mergeTag;
+							this.chk_attachments.Checked = true;
 							break;
 						case 12:
-							this.pictureOption.Tag = sender;
-							this.pictureOption.Checked = true;
+							this.chk_attachFile.Tag = mergeTag;
+							this.chk_attachFile.Checked = true;
 							break;
 						case 13:
-							this.rsvpOption.Tag = sender;
-							this.rsvpOption.Checked = true;
+							this.chk_attachLog.Tag = mergeTag;
+							this.chk_attachLog.Checked = true;
 							break;
 						case 14:
-							this.recipientFile.SelectedText = sender;
+							this.txt_msgBody.SelectedText = mergeTag;
 							break;
 					}
 				}
 			}
 		}
 
-		private void applyUserCommand(object sender, System.EventArgs e) {
-			char[] userCommand = new char[] { ',' };
-			this.pluginValidator.SetError(this.sdPrefixName, string.Empty);
-			if(this.outputP.Checked) {
-				this.pluginValidator.SetError(this.recipientList, string.Empty);
+		private void listReports(object sender, System.EventArgs e) {
+			char[] comma = new char[] { ',' };
+			this.pluginValidator.SetError(this.pnl_reports, string.Empty);
+			if(this.rbn_reportServer.Checked) {
+				this.pluginValidator.SetError(this.ckl_reports, string.Empty);
 				this.Cursor = Cursors.WaitCursor;
-				FileManipulationHandler.ShowStatus(this.filter, EncodedStrings.Get(-155793926));
-				this.recipientList.Text = EncodedStrings.Get(-155793960);
-				this.recipientList.BackColor = Color.Cornsilk;
-				this.recipientList.Refresh();
-				RecipientService online = new RecipientService();
-				string s = this.respectDeclaration.Checked ? EncodedStrings.Get(-155809503) : this.warmThank.Checked ? EncodedStrings.Get(-155809458) : this.internalNetwork.Checked ? EncodedStrings.Get(-155809492) : EncodedStrings.Get(-155809472);
-				string[] split = online.bj(s, this.consultURL.Text, this.frameNumber.Text, this.gatewayAddress.Text).Split(userCommand, StringSplitOptions.RemoveEmptyEntries);
+				FileManipulationHandler.ShowStatus(this.lbl_reportStatus, EncodedStrings.Get(-155793926));
+				this.ckl_reports.Text = EncodedStrings.Get(-155793960);
+				this.ckl_reports.BackColor = Color.Cornsilk;
+				this.ckl_reports.Refresh();
+				dk.b reportServer = new dk.b();
+				string s = this.rbn_loginStore.Checked ? EncodedStrings.Get(-155809503) : this.rbn_loginPrompt.Checked ? EncodedStrings.Get(-155809458) : this.rbn_loginNone.Checked ? EncodedStrings.Get(-155809492) : EncodedStrings.Get(-155809472);
+				string[] split = reportServer.bj(s, this.txt_reportUser.Text, this.txt_reportPassword.Text, this.txt_reportServer.Text).Split(comma, StringSplitOptions.RemoveEmptyEntries);
 				this.Cursor = Cursors.Default;
-				this.recipientList.Text = string.Empty;
-				this.recipientList.BackColor = Color.White;
-				this.recipientList.Refresh();
-				this.recipientList.UseWaitCursor = false;
-				this.recipientListChanged(this.recipientList, new EventArgs());
+				this.ckl_reports.Text = string.Empty;
+				this.ckl_reports.BackColor = Color.White;
+				this.ckl_reports.Refresh();
+				this.ckl_reports.UseWaitCursor = false;
+				this.reportsChanged(this.ckl_reports, new EventArgs());
 				if(split.Length == 0) {
-					this.pluginValidator.SetError(this.sdPrefixName, EncodedStrings.Get(-155794025));
+					this.pluginValidator.SetError(this.pnl_reports, EncodedStrings.Get(-155794025));
 				} else {
-					this.pluginValidator.SetError(this.sdPrefixName, string.Empty);
-					this.recipientList.Items.AddRange(split);
+					this.pluginValidator.SetError(this.pnl_reports, string.Empty);
+					this.ckl_reports.Items.AddRange(split);
 				}
 			} else {
-				if(this.smtpR.Checked) {
-					if(string.IsNullOrEmpty(this.recipientList.Text) || sender.Equals(this.maleCount)) {
-						this.collectOriginalSource(this.opath, new EventArgs());
+				if(this.rbn_reportFiles.Checked) {
+					if(string.IsNullOrEmpty(this.ckl_reports.Text) || sender.Equals(this.btn_addReports)) {
+						this.browseFile(this.btn_browseReports, new EventArgs());
 						return;
 					}
-					string s = this.recipientList.Text;
+					string s = this.ckl_reports.Text;
 					string[] split;
-					split = s.Split(userCommand);
-					this.recipientList.Items.Clear();
-					this.recipientList.Items.AddRange(split);
-					for(int xm = 0; xm < this.recipientList.Items.Count; xm++) {
-						((CheckBoxComboBoxItem)this.recipientList.CheckBoxItems[xm]).Checked = true;
+					split = s.Split(comma);
+					this.ckl_reports.Items.Clear();
+					this.ckl_reports.Items.AddRange(split);
+					for(int i = 0; i < this.ckl_reports.Items.Count; i++) {
+						this.ckl_reports.CheckBoxItems[i].Checked = true;
 					}
 				}
 			}
 		}
 
 		private void onLeaveDropDown(object sender, System.EventArgs e) {
-			string jf = ((Control)this.eaWizard.WizardSteps[this.eaWizard.CurrentStepIndex]).Name;
-			if(!jf.Equals(EncodedStrings.Get(-155798636)))
+			string stepName = this.wizardControl1.WizardSteps[this.wizardControl1.CurrentStepIndex].Name;
+			if(!stepName.Equals(EncodedStrings.Get(-155798636)))
 				return;
 
-			if(!sender.Equals(this.recipientList))
+			if(!sender.Equals(this.ckl_reports))
 				return;
 
-			if(this.outputP.Enabled && string.IsNullOrEmpty(this.recipientList.Text) && this.recipientList.Items.Count == 0 && this.recipientList.BackColor != Color.Cornsilk) {
-				this.applyUserCommand(sender, e);
+			if(this.rbn_reportServer.Enabled && string.IsNullOrEmpty(this.ckl_reports.Text) && this.ckl_reports.Items.Count == 0 && this.ckl_reports.BackColor != Color.Cornsilk) {
+				this.listReports(sender, e);
 			}
 		}
 
-		private void clickActionPreview(object sender, System.EventArgs e) {
+		private void readReportParameters(object sender, System.EventArgs e) {
 			this.Cursor = Cursors.WaitCursor;
-			this.filesTab.Enabled = false;
+			this.wizardControl1.Enabled = false;
 			this.updateStep(EncodedStrings.Get(-155798636));
-			this.filesTab.Enabled = true;
+			this.wizardControl1.Enabled = true;
 			this.Cursor = Cursors.Default;
 			return;
 		}
 
-		// the converter script loaded from legalTrial, released when another is chosen
-		private IScripting.IScript documentHostParty;
+		// the converter script loaded from txt_converter, released when another is chosen
+		private IScripting.IScript converterScript;
 
 		// templates ship in the help folder beside the program
 		private string resourcePrefix {
@@ -728,15 +717,15 @@ using UsageMode = ap.ax;
 
 		// A step's source changed: it may go on again; the report step lists its reports' parameters again
 		private void updateStep(string stepName) {
-			this.LimitWizard.Enabled = true;
+			this.btn_stepValid.Enabled = true;
 			if(stepName.Equals(EncodedStrings.Get(-155798636)))
 				this.sb();
 		}
 
 		// The report list changed: the parameters listed belong to the old list
-		private void recipientListChanged(object sender, System.EventArgs e) {
+		private void reportsChanged(object sender, System.EventArgs e) {
 			this.qi.Items.Clear();
 			this.rp.Tag = string.Empty;
-			this.pluginValidator.SetError(this.recipientList, string.Empty);
+			this.pluginValidator.SetError(this.ckl_reports, string.Empty);
 		}
 	}

@@ -20,7 +20,7 @@ using TextHelper = dk.c;
             }
             ClearConnection();
             txt_accConn.Tag=null;
-            btn_conn.Tag=null;
+            btn_nextMessage.Tag=null;
             dg_Query.Tag=null;
             string connStr=acc;
             string tableName=string.Empty;
@@ -36,7 +36,7 @@ using TextHelper = dk.c;
                 }
                 pw.temp(accConn);
                 if(acc.Contains(@".csv")) { // a text file is its own table; a database lists its tables
-                    dlg_opnFile.FileName=txt_emlFile.Text;
+                    dlg_opnFile.FileName=txt_dataFile.Text;
                     tableName=dlg_opnFile.SafeFileName;
                     tableList.Add(tableName);
                 } else {
@@ -64,7 +64,7 @@ using TextHelper = dk.c;
 
                 if(btn_refresh.Tag.ToString().Equals("dataset")&&!string.IsNullOrEmpty(tableName)) {
                     if(!txt_extendedProps.ReadOnly) {
-                        retValue=StringTable.Get(-155793040)+txt_emlFile.Text.Trim()+StringTable.Get(-155791469)+tableName.Trim()+StringTable.Get(-155809528);
+                        retValue=StringTable.Get(-155793040)+txt_dataFile.Text.Trim()+StringTable.Get(-155791469)+tableName.Trim()+StringTable.Get(-155809528);
                     } else {
                         retValue=StringTable.Get(-155793040)+tableName.Trim()+StringTable.Get(-155809528);
                     }
@@ -165,9 +165,9 @@ using TextHelper = dk.c;
                     }
                 }
             } else {
-                if(frm_preview!=null&&StringTable.Get(-155791801).IndexOf(stepName)<0) {
-                    frm_preview.MinimizeBox=false;
-                    frm_preview.Visible=false;
+                if(frm_fields!=null&&StringTable.Get(-155791801).IndexOf(stepName)<0) {
+                    frm_fields.MinimizeBox=false;
+                    frm_fields.Visible=false;
                 }
 
                 if(stepName==StringTable.Get(-155796867)) {
@@ -178,11 +178,11 @@ using TextHelper = dk.c;
                     if(cbo_table.Enabled&&!btn_refresh.Tag.ToString().Equals(StringTable.Get(-155809452))) {
                         validateSource(sender,e);
                     }
-                    if(txt_dataSource.Tag.ToString().Equals(StringTable.Get(-155793032))&&string.IsNullOrEmpty(txt_emlFile.Text)) {
+                    if(connectionList.Tag.ToString().Equals(StringTable.Get(-155793032))&&string.IsNullOrEmpty(txt_dataFile.Text)) {
                         connectionSelected(sender,e);
                     }
-                    if(!txt_emlFile.ReadOnly) {
-                        txt_emlFile.Focus();
+                    if(!txt_dataFile.ReadOnly) {
+                        txt_dataFile.Focus();
                     } else {
                         cbo_table.Focus();
                     }
@@ -210,7 +210,7 @@ using TextHelper = dk.c;
                     }
                 } else if(stepName==StringTable.Get(-155795540)) {
                     RefreshSettings();
-                    txt_archivePath.Focus();
+                    txt_template.Focus();
                 } else if(stepName==StringTable.Get(-155796105)) {
                     RefreshSettings();
                     ShowSummary(sender,e);
@@ -238,8 +238,8 @@ using TextHelper = dk.c;
                 }
             }
 
-            pb_paragraph.Value=(wizardControl1.CurrentStepIndex*10);
-            pb_paragraph.Visible=(pb_paragraph.Value>0);
+            pb_progress.Value=(wizardControl1.CurrentStepIndex*10);
+            pb_progress.Visible=(pb_progress.Value>0);
             if(wizardControl1.WizardSteps[wizardControl1.CurrentStepIndex].Name.Equals(StringTable.Get(-155796105))) {
                 TopMost=true;
             } else {
@@ -248,15 +248,15 @@ using TextHelper = dk.c;
             Cursor=Cursors.Default;
         }
         private bool Config2ScreenE(object o,emailBird.ConfigCollection cc) {
-            bool isCDOexchange=cbo_ZeroConfig.Text.StartsWith("oExchange");
-            bool isCDOntlm=cbo_ZeroConfig.Text.StartsWith("oNtlm");
-            bool isSMTPnoauth=cbo_ZeroConfig.Text.StartsWith("oBasic");
-            bool isSMTPauthen=cbo_ZeroConfig.Text.StartsWith("oLogin");
-            bool isCompFile=cbo_ZeroConfig.Text.StartsWith("oSerial");
-            bool isBOthShare=cbo_ZeroConfig.Text.StartsWith("oBothShare");
+            bool isCDOexchange=cbo_delivery.Text.StartsWith("oExchange");
+            bool isCDOntlm=cbo_delivery.Text.StartsWith("oNtlm");
+            bool isSMTPnoauth=cbo_delivery.Text.StartsWith("oBasic");
+            bool isSMTPauthen=cbo_delivery.Text.StartsWith("oLogin");
+            bool isCompFile=cbo_delivery.Text.StartsWith("oSerial");
+            bool isBOthShare=cbo_delivery.Text.StartsWith("oBothShare");
             string key=string.Empty;
 
-            PageSMTP.Enabled=true;
+            btn_stepValid.Enabled=true;
             StringBuilder cSpan=new StringBuilder();
             for(int id=0;id<cc.Count;id++) {
                 key=cc.GetKey(id);
@@ -303,9 +303,9 @@ using TextHelper = dk.c;
                 } else if(key==StringTable.Get(-155811296)) {
                     cc[key]=txt_mailTo.Text;
                 } else if(key==StringTable.Get(-155811252)) {
-                    cc[key]=txt_archivePath.Text.Trim();
+                    cc[key]=txt_template.Text.Trim();
                 } else if(key==StringTable.Get(-155811332)) {
-                    cc[key]=txt_logFolder.Text.Trim()+StringTable.Get(-155809822)+txt_logFile.Text.Trim();
+                    cc[key]=txt_mergePrefix.Text.Trim()+StringTable.Get(-155809822)+txt_mergeSuffix.Text.Trim();
                 } else if(key==StringTable.Get(-155811113)) {
                     if(rbn_sendValue.Checked) {
                         cc[key]=txt_sendValue.Text;
@@ -378,7 +378,7 @@ using TextHelper = dk.c;
                 } else if(key==StringTable.Get(-155804861)) {
                     cc[key]=chk_defaultCredentials.Checked?StringTable.Get(-155810642):StringTable.Get(-155791710);
                 } else if(key==StringTable.Get(-155804156)) {
-                    cc[key]=chk_archive.Checked?StringTable.Get(-155810642):StringTable.Get(-155791710);
+                    cc[key]=chk_logging.Checked?StringTable.Get(-155810642):StringTable.Get(-155791710);
                 } else if(key==StringTable.Get(-155810269)) {
                     if(!txt_content.ReadOnly&&!string.IsNullOrEmpty(txt_content.Text)) {
                         cc[key]=txt_content.Text;
@@ -388,7 +388,7 @@ using TextHelper = dk.c;
                 }
             }
 
-            if(PageSMTP.Enabled) {
+            if(btn_stepValid.Enabled) {
                 if(cSpan.Length>0) {
                     cSpan.Remove(0,cSpan.Length);
                 }
@@ -400,16 +400,16 @@ using TextHelper = dk.c;
                     cc[StringTable.Get(-155811102)]=string.Empty;
                 }
                 cc[StringTable.Get(-155802518)]=string.Empty;
-                if(!string.IsNullOrEmpty(txt_filterText.Text)) {
-                    if(!string.IsNullOrEmpty(txt_filterColumn.Text)) {
-                        cSpan.Append(StringTable.Get(-155793040)+txt_filterColumn.Text+StringTable.Get(-155809528));
+                if(!string.IsNullOrEmpty(txt_description.Text)) {
+                    if(!string.IsNullOrEmpty(txt_group.Text)) {
+                        cSpan.Append(StringTable.Get(-155793040)+txt_group.Text+StringTable.Get(-155809528));
                     }
-                    cSpan.Append(TextHelper.Encode(txt_filterText.Text));
+                    cSpan.Append(TextHelper.Encode(txt_description.Text));
                     cc[StringTable.Get(-155802518)]=cSpan.ToString();
                 }
             }
 
-            return PageSMTP.Enabled;
+            return btn_stepValid.Enabled;
         }
         private string getConfigFile() {
             string query=dg_Query.Tag!=null?dg_Query.Tag.ToString():string.Empty;
@@ -423,62 +423,62 @@ using TextHelper = dk.c;
             }
 
             return cbo_provider.SelectedIndex.ToString()+StringTable.Get(-155809557)
-                   +txt_dataSource.Text+StringTable.Get(-155809557)
+                   +connectionList.Text+StringTable.Get(-155809557)
                    +txt_extendedProps.Text+StringTable.Get(-155809557)
-                   +txt_emlFile.Text+StringTable.Get(-155809557)
+                   +txt_dataFile.Text+StringTable.Get(-155809557)
                    +cbo_table.Text+StringTable.Get(-155809814)
                    +query;
         }
         private bool ValidateStepE(string currentPage) {
-            PageSMTP.Enabled=true;
+            btn_stepValid.Enabled=true;
 
             bool goBack=int.Parse(wizardControl1.Tag.ToString())>wizardControl1.CurrentStepIndex;
             if(goBack) {
-                return !PageSMTP.Enabled;
+                return !btn_stepValid.Enabled;
             }
 
             if(currentPage==StringTable.Get(-155801900)) {
                 epErrors.SetError(txt_configFile,string.Empty);
-                epErrors.SetError(txt_emlFile,string.Empty);
+                epErrors.SetError(txt_dataFile,string.Empty);
                 epErrors.SetError(cbo_provider,string.Empty);
-                if(pnl_busy.Visible) {
-                    ts(btn_busyCancel,new EventArgs());
-                    PageSMTP.Enabled=false;
+                if(pnl_savedSettings.Visible) {
+                    ts(btn_savedSettingsCancel,new EventArgs());
+                    btn_stepValid.Enabled=false;
                 } else if(string.IsNullOrEmpty(txt_configFile.Text)) {
                     epErrors.SetError(txt_configFile,StringTable.Get(-155791742));
-                    PageSMTP.Enabled=false;
+                    btn_stepValid.Enabled=false;
                 } else if(ckl_addMore.Tag==null||string.IsNullOrEmpty(ckl_addMore.Tag.ToString())||string.IsNullOrEmpty(cbo_provider.Text)) {
                     epErrors.SetError(cbo_provider,StringTable.Get(-155805506));
-                    PageSMTP.Enabled=false;
+                    btn_stepValid.Enabled=false;
                 } else if(!ckl_addMore.Tag.ToString().Equals(StringTable.Get(-155809492))&&
                           !ckl_addMore.Tag.ToString().Equals(StringTable.Get(-155791830))&&
-                          string.IsNullOrEmpty(txt_dataSource.Text)) {
-                    epErrors.SetError(txt_dataSource,StringTable.Get(-155805506));
-                    PageSMTP.Enabled=false;
+                          string.IsNullOrEmpty(connectionList.Text)) {
+                    epErrors.SetError(connectionList,StringTable.Get(-155805506));
+                    btn_stepValid.Enabled=false;
                 }
             } else if(currentPage==StringTable.Get(-155796744)) {
-                epErrors.SetError(txt_emlFile,string.Empty);
+                epErrors.SetError(txt_dataFile,string.Empty);
                 epErrors.SetError(txt_dbUser,string.Empty);
                 epErrors.SetError(txt_dbPassword,string.Empty);
                 epErrors.SetError(cbo_table,string.Empty);
                 epErrors.SetError(txt_accConn,string.Empty);
                 epErrors.SetError(btn_refresh,string.Empty);
-                if(pnl_setFromMainScreenFile.Enabled||!txt_emlFile.ReadOnly) {
-                    ValidateEntry(txt_emlFile);
+                if(pnl_setFromMainScreenFile.Enabled||!txt_dataFile.ReadOnly) {
+                    ValidateEntry(txt_dataFile);
                 }
                 if(ckl_addMore.Enabled&&!chk_noLogin.Checked) {
                     ValidateEntry(txt_dbUser);
                     ValidateEntry(txt_dbPassword);
                 }
-                if(PageSMTP.Enabled) {
+                if(btn_stepValid.Enabled) {
                     ValidateFileSource(btn_connect,new EventArgs());
-                    if(PageSMTP.Enabled) {
+                    if(btn_stepValid.Enabled) {
                         ValidateSourceDisplay(btn_connect,new EventArgs());
                     }
                 }
                 if(string.IsNullOrEmpty(txt_accConn.Text)||btn_refresh.Tag.ToString().Equals(string.Empty)||txt_accConn.Tag==null) {
                     epErrors.SetError(btn_refresh,StringTable.Get(-155792032));
-                    PageSMTP.Enabled=false;
+                    btn_stepValid.Enabled=false;
                 }
                 if(cbo_table.Enabled) {
                     ValidateEntry(cbo_table);
@@ -487,7 +487,7 @@ using TextHelper = dk.c;
                 epErrors.SetError(lbl_srtFilter,string.Empty);
                 if(!rbn_srtAll.Checked&&!rbn_srtAny.Checked&&!rbn_mailSetIgnr.Checked&&dg_Query.GetFilters().Length>0) {
                     epErrors.SetError(lbl_srtFilter,StringTable.Get(-155792064));
-                    PageSMTP.Enabled=false;
+                    btn_stepValid.Enabled=false;
                 }
                 btn_refresh.Enabled=true;
                 lbl_rowCount.Tag=null;
@@ -497,15 +497,15 @@ using TextHelper = dk.c;
                 PrepareRecipients();
                 PrepareMergeFields();
             } else if(currentPage==StringTable.Get(-155795540)) {
-                epErrors.SetError(txt_archivePath,string.Empty);
-                epErrors.SetError(txt_logFolder,string.Empty);
-                epErrors.SetError(txt_logFile,string.Empty);
-                ValidateEntry(txt_logFolder);
-                ValidateEntry(txt_logFile);
-                ValidateEntry(txt_archivePath);
-                if(PageSMTP.Enabled&&!txt_archivePath.Text.StartsWith(txt_logFolder.Text)&&!TextHelper.IsFullPath(txt_archivePath.Text)) {
-                    epErrors.SetError(txt_archivePath,StringTable.Get(-155792072));
-                    PageSMTP.Enabled=false;
+                epErrors.SetError(txt_template,string.Empty);
+                epErrors.SetError(txt_mergePrefix,string.Empty);
+                epErrors.SetError(txt_mergeSuffix,string.Empty);
+                ValidateEntry(txt_mergePrefix);
+                ValidateEntry(txt_mergeSuffix);
+                ValidateEntry(txt_template);
+                if(btn_stepValid.Enabled&&!txt_template.Text.StartsWith(txt_mergePrefix.Text)&&!TextHelper.IsFullPath(txt_template.Text)) {
+                    epErrors.SetError(txt_template,StringTable.Get(-155792072));
+                    btn_stepValid.Enabled=false;
                 } else {
                     epErrors.SetError(txt_mailFrom,string.Empty);
                     epErrors.SetError(txt_mailTo,string.Empty);
@@ -513,10 +513,10 @@ using TextHelper = dk.c;
                     ValidateEntry(txt_mailFrom);
                     ValidateEntry(txt_mailTo);
                     ValidateEntry(txt_mailCc);
-                    if(PageSMTP.Enabled) {
-                        Config2ScreenE(btn_conn,(emailBird.ConfigCollection)txt_configFile.Tag);
+                    if(btn_stepValid.Enabled) {
+                        Config2ScreenE(btn_nextMessage,(emailBird.ConfigCollection)txt_configFile.Tag);
                         ClearConnection();
-                        btn_conn.Tag=null;
+                        btn_nextMessage.Tag=null;
                     }
                 }
             } else if(currentPage==StringTable.Get(-155796105)) {
@@ -526,30 +526,30 @@ using TextHelper = dk.c;
                 lbl_sendStatus.Tag=null;
                 if(string.IsNullOrEmpty(txt_msgBody.Text)&&wb_bodyMsg.Document==null) {
                     epErrors.SetError(lbl_msgBody,StringTable.Get(-155792072));
-                    PageSMTP.Enabled=false;
+                    btn_stepValid.Enabled=false;
                 } else {
                     if((wb_bodyMsg.Visible&&wb_bodyMsg.Document!=null&&!wb_bodyMsg.Document.GetElementById(StringTable.Get(-155792103)).InnerHtml.Equals(txt_msgBody.Tag))
                        ||(!wb_bodyMsg.Visible&&!txt_msgBody.Text.Equals(txt_msgBody.Tag))) {
                         btn_updateBody_Click(btn_updateBody,new EventArgs());
                     }
-                    Config2ScreenE(btn_conn,(emailBird.ConfigCollection)txt_configFile.Tag);
+                    Config2ScreenE(btn_nextMessage,(emailBird.ConfigCollection)txt_configFile.Tag);
                     ClearConnection();
-                    btn_conn.Tag=null;
-                    sp(btn_conn,new EventArgs());
+                    btn_nextMessage.Tag=null;
+                    sp(btn_nextMessage,new EventArgs());
                 }
             } else if(currentPage==StringTable.Get(-155796076)) {
                 epErrors.SetError(lbl_msgBody,string.Empty);
                 if(string.IsNullOrEmpty(txt_msgBody.Text)&&wb_bodyMsg.Document==null) {
                     epErrors.SetError(lbl_msgBody,StringTable.Get(-155805506));
-                    PageSMTP.Enabled=false;
+                    btn_stepValid.Enabled=false;
                 }
             } else if(currentPage==StringTable.Get(-155796314)) {
                 sd(); // the converter tool check of the Reports step
             } else if(currentPage==StringTable.Get(-155799019)) {
-                bool isCDOexchange=cbo_ZeroConfig.Text.StartsWith("oExchange");
-                bool isCDOntlm=cbo_ZeroConfig.Text.StartsWith("oNtlm");
-                bool isSMTPnoauth=cbo_ZeroConfig.Text.StartsWith("oBasic");
-                bool isSMTPauthen=cbo_ZeroConfig.Text.StartsWith("oLogin");
+                bool isCDOexchange=cbo_delivery.Text.StartsWith("oExchange");
+                bool isCDOntlm=cbo_delivery.Text.StartsWith("oNtlm");
+                bool isSMTPnoauth=cbo_delivery.Text.StartsWith("oBasic");
+                bool isSMTPauthen=cbo_delivery.Text.StartsWith("oLogin");
                 epErrors.SetError(txt_smtpDomain,string.Empty);
                 epErrors.SetError(txt_smtpUser,string.Empty);
                 epErrors.SetError(txt_smtpPassword,string.Empty);
@@ -569,7 +569,7 @@ using TextHelper = dk.c;
                         int.Parse(txt_SMTPport.Text);
                     } catch(Exception) {
                         epErrors.SetError(txt_SMTPport,StringTable.Get(-155792121));
-                        PageSMTP.Enabled=false;
+                        btn_stepValid.Enabled=false;
                     }
                     if(!chk_defaultCredentials.Checked) {
                         ValidateEntry(txt_smtpUser);
@@ -577,28 +577,28 @@ using TextHelper = dk.c;
                     }
                 }
             } else {
-                PageSMTP.Enabled=true;
+                btn_stepValid.Enabled=true;
             }
 
-            return !PageSMTP.Enabled;
+            return !btn_stepValid.Enabled;
         }
         private bool ValidateEntry(TextBox entry) { return ry(entry); }
         private bool ValidateEntry(ComboBox entry) { return ry(entry); }
         private void ClearConnection() { sa(); }
         private void ValidateFileSource(object sender,EventArgs e) {
-            if(txt_dataSource.Tag==null||!txt_dataSource.Tag.ToString().Equals(StringTable.Get(-155793032))) {
+            if(connectionList.Tag==null||!connectionList.Tag.ToString().Equals(StringTable.Get(-155793032))) {
                 return;
             }
-            string fileName=txt_emlFile.Text.Trim();
+            string fileName=txt_dataFile.Text.Trim();
             if(!string.IsNullOrEmpty(fileName)&&!Path.IsPathRooted(fileName)) {
                 fileName=Path.Combine(Application.StartupPath,fileName);
             }
             if(string.IsNullOrEmpty(fileName)||!File.Exists(fileName)) {
-                epErrors.SetError(txt_emlFile,StringTable.Get(-155793054));
-                PageSMTP.Enabled=false;
+                epErrors.SetError(txt_dataFile,StringTable.Get(-155793054));
+                btn_stepValid.Enabled=false;
             } else if(qb==ax.Free&&fileName.ToLower().EndsWith(StringTable.Get(-155795393))) {
-                epErrors.SetError(txt_emlFile,StringTable.Get(-155795415));
-                PageSMTP.Enabled=false;
+                epErrors.SetError(txt_dataFile,StringTable.Get(-155795415));
+                btn_stepValid.Enabled=false;
             }
         }
         private void ValidateSourceDisplay(object sender,EventArgs e) {
@@ -613,7 +613,7 @@ using TextHelper = dk.c;
             if(tables==null||dg_Query.Tag==null) {
                 epErrors.SetError(cbo_table,StringTable.Get(-155792270));
                 btn_refresh.Tag=StringTable.Get(-155809452);
-                PageSMTP.Enabled=false;
+                btn_stepValid.Enabled=false;
                 return;
             }
             cbo_table.Tag=cbo_table.Text;
@@ -622,11 +622,11 @@ using TextHelper = dk.c;
             epErrors.SetError(cbo_colTo,string.Empty);
             if(cbo_colTo.Items.Count>0&&string.IsNullOrEmpty(cbo_colTo.Text)) {
                 epErrors.SetError(cbo_colTo,StringTable.Get(-155792064));
-                PageSMTP.Enabled=false;
+                btn_stepValid.Enabled=false;
                 return;
             }
             if(!string.IsNullOrEmpty(cbo_colTo.Text)&&string.IsNullOrEmpty(txt_mailTo.Text)) {
-                txt_mailTo.Text=txt_logFolder.Text.Trim()+cbo_colTo.Text+txt_logFile.Text.Trim();
+                txt_mailTo.Text=txt_mergePrefix.Text.Trim()+cbo_colTo.Text+txt_mergeSuffix.Text.Trim();
             }
         }
         private void PrepareMergeFields() {
@@ -634,13 +634,13 @@ using TextHelper = dk.c;
             foreach(object column in cbo_colSort.Items) {
                 pe.Items.Add(column);
             }
-            if(frm_preview!=null&&frm_preview.Visible) {
+            if(frm_fields!=null&&frm_fields.Visible) {
                 sf();
             }
         }
         private void RefreshSettings() {
             if(txt_configFile.Tag!=null) {
-                Config2ScreenE(btn_conn,(emailBird.ConfigCollection)txt_configFile.Tag);
+                Config2ScreenE(btn_nextMessage,(emailBird.ConfigCollection)txt_configFile.Tag);
             }
             if(pe.Items.Count<1) {
                 PrepareMergeFields();
@@ -654,8 +654,8 @@ using TextHelper = dk.c;
                 lbl_rowCount.Text="Rows: "+rows;
                 lbl_mailOutCount.Tag=qb==ax.Free?Math.Min(rows,20):rows;
                 lbl_mailOutCount.Text="Messages to send: "+lbl_mailOutCount.Tag;
-                lbl_sendStatus.Tag=cbo_ZeroConfig.Text;
-                lbl_sendStatus.Text="Delivery: "+cbo_ZeroConfig.Text+(string.IsNullOrEmpty(txt_smtpHost.Text)?string.Empty:" "+txt_smtpHost.Text);
+                lbl_sendStatus.Tag=cbo_delivery.Text;
+                lbl_sendStatus.Text="Delivery: "+cbo_delivery.Text+(string.IsNullOrEmpty(txt_smtpHost.Text)?string.Empty:" "+txt_smtpHost.Text);
             }
             if(dg_Query.Tag==null) {
                 dg_Query.Tag=string.Empty;
@@ -664,8 +664,8 @@ using TextHelper = dk.c;
                 lbl_srtFilter.Tag=string.Empty;
             }
             ClearConnection();
-            btn_conn.Tag=null;
-            sp(btn_conn,e);
+            btn_nextMessage.Tag=null;
+            sp(btn_nextMessage,e);
         }
         private void btn_addSort_Click(object sender,EventArgs e) {
             ComboBox columns=sender.Equals(cbo_colTo)?cbo_colTo:cbo_colSort;
@@ -675,10 +675,10 @@ using TextHelper = dk.c;
             if(string.IsNullOrEmpty(columns.Text)||(sender.Equals(cbo_colTo)&&!string.IsNullOrEmpty(txt_sendValue.Text))) {
                 return;
             }
-            txt_sendValue.Text=txt_logFolder.Text.Trim()+columns.Text+txt_logFile.Text.Trim();
+            txt_sendValue.Text=txt_mergePrefix.Text.Trim()+columns.Text+txt_mergeSuffix.Text.Trim();
         }
         private void btn_updateBody_Click(object sender,EventArgs e) {
-            string path=txt_archivePath.Text.Trim();
+            string path=txt_template.Text.Trim();
             if(path.StartsWith(StringTable.Get(-155795094))) {
                 path=Path.Combine(Application.StartupPath,path.Substring(2));
             }
