@@ -29,7 +29,7 @@ public class MergeTests
     internal static ConfigCollection DefaultSettings()
     {
         ConfigCollection settings = new ConfigCollection();
-        new dk.c().br("norneRix.config", settings);
+        new dk.c().ReadSettings("norneRix.config", settings);
         return settings;
     }
 
@@ -46,9 +46,9 @@ public class MergeTests
         ConfigCollection settings = DefaultSettings();
         settings["Description"] = "[Group]" + dk.c.Encode("Spring letters");
         string file = Path.GetTempFileName();
-        new dk.c().bs(file, settings);
+        new dk.c().WriteSettings(file, settings);
         ConfigCollection read = new ConfigCollection();
-        new dk.c().br(file, read);
+        new dk.c().ReadSettings(file, read);
         Assert.Equal(settings.AllKeys.Select(key => key + "=" + settings[key]), read.AllKeys.Select(key => key + "=" + read[key]));
     }
 

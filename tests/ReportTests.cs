@@ -51,30 +51,30 @@ public class ReportTests : IClassFixture<ReportServerFixture>
         ListBox fields = new ListBox();
         fields.Items.AddRange(new object[] { "Name", "Email", "City" });
         Assert.Equal(new List<string> { "Email [String]", "InvoiceNo [Integer] (no value)", "Copies [Integer] <default=\"2\">" },
-            new dk.b().bj("/Invoice", "Store", true, "report", "secret", string.Empty, fields));
+            new dk.b().GetReportParameters("/Invoice", "Store", true, "report", "secret", string.Empty, fields));
         Assert.Equal(new List<string> { "Name [String]", "City [String]" },
-            new dk.b().bj("/Contacts", "Integrated", false, string.Empty, string.Empty, string.Empty, fields));
+            new dk.b().GetReportParameters("/Contacts", "Integrated", false, string.Empty, string.Empty, string.Empty, fields));
         fields.Items.Remove("City");
         Assert.Equal(new List<string> { "Name [String]", "City [String] <default=\"Oslo\">" },
-            new dk.b().bj("/Contacts", "Integrated", true, string.Empty, string.Empty, string.Empty, fields));
+            new dk.b().GetReportParameters("/Contacts", "Integrated", true, string.Empty, string.Empty, string.Empty, fields));
         Assert.Equal(new List<string> { "Name [String]", "City [String] (no value)" },
-            new dk.b().bj("/Contacts", "Integrated", false, string.Empty, string.Empty, string.Empty, fields));
+            new dk.b().GetReportParameters("/Contacts", "Integrated", false, string.Empty, string.Empty, string.Empty, fields));
     }
 
     [Fact]
     public void UnknownReportGivesNull()
     {
-        Assert.NotNull(new dk.b().bj("/Invoice", "Store", true, string.Empty, string.Empty, string.Empty, new ListBox()));
-        Assert.Null(new dk.b().bj("/Missing", "Store", true, string.Empty, string.Empty, string.Empty, new ListBox()));
-        Assert.Null(new dk.b().bj("Invoice", "Store", true, string.Empty, string.Empty, string.Empty, new ListBox()));
+        Assert.NotNull(new dk.b().GetReportParameters("/Invoice", "Store", true, string.Empty, string.Empty, string.Empty, new ListBox()));
+        Assert.Null(new dk.b().GetReportParameters("/Missing", "Store", true, string.Empty, string.Empty, string.Empty, new ListBox()));
+        Assert.Null(new dk.b().GetReportParameters("Invoice", "Store", true, string.Empty, string.Empty, string.Empty, new ListBox()));
     }
 
     [Fact]
     public void ReportsListed()
     {
-        Assert.Equal("/Contacts,/Invoice", new dk.b().bj("None", string.Empty, string.Empty, string.Empty));
+        Assert.Equal("/Contacts,/Invoice", new dk.b().ListReports("None", string.Empty, string.Empty, string.Empty));
         // the server's host and port, typed in the wizard, in place of the settings' ones
         string hostAndPort = new Uri(fixture.Url).Authority;
-        Assert.Equal("/Contacts,/Invoice", new dk.b().bj("None", string.Empty, string.Empty, hostAndPort));
+        Assert.Equal("/Contacts,/Invoice", new dk.b().ListReports("None", string.Empty, string.Empty, hostAndPort));
     }
 }

@@ -20,7 +20,7 @@ public class UserSettingsTests
         }
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(folder);
-        new dk.c().bs(Path.Combine(folder, "test.config"), settings);
+        new dk.c().WriteSettings(Path.Combine(folder, "test.config"), settings);
         return folder + @"\test.config";
     }
 
@@ -124,8 +124,8 @@ public class UserSettingsTests
             form.Close();
         }
         ConfigCollection before = new ConfigCollection(), saved = new ConfigCollection();
-        new dk.c().br(Path.Combine(folder, "test.config"), before);
-        new dk.c().br(Path.Combine(folder, "copy.config"), saved);
+        new dk.c().ReadSettings(Path.Combine(folder, "test.config"), before);
+        new dk.c().ReadSettings(Path.Combine(folder, "copy.config"), saved);
         Assert.Equal("Hello from the test", before["Subject"]);
         Assert.Equal("Changed subject", saved["Subject"]);
         Assert.Equal("PL: 465", saved["SMTPPort"]);

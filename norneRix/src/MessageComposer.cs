@@ -25,7 +25,7 @@ internal sealed class MessageComposer
         string prefix = markers[0];
         string suffix = markers.Length > 1 ? markers[1] : string.Empty;
         string body = settings[StringTable.Get(-155811252)] ?? string.Empty;
-        if (dk.c.yx(body))
+        if (dk.c.PathExists(body))
         {
             body = File.ReadAllText(body, Encoding.UTF8);
         }

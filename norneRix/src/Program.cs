@@ -90,7 +90,7 @@ internal sealed class Program
             {
                 MailMergeBase.yw(logFile, StringTable.Get(-155804049) + licenseFileName);
             }
-            mailMergeBase.br(licenseFileName, settings);
+            mailMergeBase.ReadSettings(licenseFileName, settings);
             if (settings.Count < 46)
             {
                 MailMergeBase.yw(logFile, "READ ERROR provided license file: Could not read from file");
@@ -129,7 +129,7 @@ internal sealed class Program
                     }
                     licenseFileName = SelectSettingsFile(licenseFileName);
                     settings.Clear();
-                    mailMergeBase.br(licenseFileName, settings);
+                    mailMergeBase.ReadSettings(licenseFileName, settings);
                     licenseText = settings[StringTable.Get(-155811252)];
                     runLicenseType = cLicenseType.Free;
                 }
@@ -348,7 +348,7 @@ internal sealed class Program
         }
         if (mailMergeBase != null)
         {
-            mailMergeBase.ys();
+            mailMergeBase.Close();
         }
         mailMergeBase = null;
         GC.Collect();

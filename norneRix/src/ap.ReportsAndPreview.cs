@@ -58,7 +58,7 @@ using k = MessageComposer;
                 string reportType = qk.Checked ? o.dx(-155809503) : ql.Checked ? o.dx(-155809458) : qn.Checked ? o.dx(-155809492) : o.dx(-155809472);
                 for (int reportIndex = 0; reportIndex < reportPaths.Length; reportIndex++)
                 {
-                    List<string> parameters = qj.bj(reportPaths[reportIndex].Trim(), reportType, pa.Checked, no.Text, nm.Text, nh.Text, pe);
+                    List<string> parameters = qj.GetReportParameters(reportPaths[reportIndex].Trim(), reportType, pa.Checked, no.Text, nm.Text, nh.Text, pe);
                     if (null == parameters)
                     {
                         nx.SetError(pc, o.dx(-155791880) + reportPaths[reportIndex]);
@@ -527,14 +527,14 @@ using k = MessageComposer;
             config.Remove(o.dx(-155811395));
             config.Remove(o.dx(-155794459));
             config.Remove(o.dx(-155811539));
-            pu.bs(pz, config);
+            pu.WriteSettings(pz, config);
             if (!pz.Contains(py) && !hw.ReadOnly && !string.IsNullOrEmpty(hw.Text))
             {
-                pu.br(py, config);
+                pu.ReadSettings(py, config);
                 config[o.dx(-155810269)] = hw.Text;
-                pu.bs(py, config);
+                pu.WriteSettings(py, config);
             }
-            pu.ys();
+            pu.Close();
             pu = null;
             if (null != qj)
             {
@@ -577,7 +577,7 @@ using k = MessageComposer;
                 if (!pz.Contains(py))
                 {
                     emailBird.ConfigCollection defaults = new emailBird.ConfigCollection();
-                    pu.br(py, defaults);
+                    pu.ReadSettings(py, defaults);
                     config[o.dx(-155810269)] = defaults[o.dx(-155810269)];
                 }
                 r dialog = new r(config);
@@ -847,7 +847,7 @@ using k = MessageComposer;
                 lc.Filter = o.dx(-155794910);
                 // 保存纯文本按钮
                 lc.Title = o.dx(-155794938);
-                if (c.yx(nd.Text))
+                if (c.PathExists(nd.Text))
                 {
                     lc.InitialDirectory = Path.GetDirectoryName(nd.Text);
                     lc.FileName = Path.GetFileName(nd.Text);
@@ -884,7 +884,7 @@ using k = MessageComposer;
                     pz = Path.GetFullPath(lc.FileName);
                     ok.Text = pz;
                     emailBird.ConfigCollection config = (emailBird.ConfigCollection)ok.Tag;
-                    pu.bs(pz, config);
+                    pu.WriteSettings(pz, config);
                 }
             }
         }

@@ -205,7 +205,7 @@ internal sealed partial class ap
     {
         this.ou.Enabled = false;
         this.Config2ScreenE(this.ou, (ConfigCollection)this.ok.Tag);
-        this.pu.yn();
+        this.pu.PrepareDataWindow();
         h h = new h();
         h.ShowDialog();
         h.Close();
@@ -269,7 +269,7 @@ internal sealed partial class ap
             {
                 return;
             }
-            this.pu.br(text, configCollection);
+            this.pu.ReadSettings(text, configCollection);
         }
         else
         {
@@ -280,13 +280,13 @@ internal sealed partial class ap
                     MessageBox.Show(o.dx(-155794222), o.dx(-155794230), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                this.pu.br(this.qv.SelectedNode.Name, configCollection);
-                this.pu.bs(text, configCollection);
+                this.pu.ReadSettings(this.qv.SelectedNode.Name, configCollection);
+                this.pu.WriteSettings(text, configCollection);
                 this.tr(sender, e);
                 return;
             }
-            this.pu.br(Application.StartupPath + o.dx(-155809574) + o.dx(-155794244), configCollection);
-            this.pu.bs(text, configCollection);
+            this.pu.ReadSettings(Application.StartupPath + o.dx(-155809574) + o.dx(-155794244), configCollection);
+            this.pu.WriteSettings(text, configCollection);
             if (!File.Exists(text))
             {
                 MessageBox.Show(o.dx(-155807749) + Environment.NewLine + text, o.dx(-155794257), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -351,7 +351,7 @@ internal sealed partial class ap
                         break;
                     }
                     text2 = text2.Replace(match.Value, string.Empty);
-                    treeNode2.Tag = c.bt(text2.Substring(0, text2.LastIndexOf(o.dx(-155807917)))) + o.dx(-155788449) + fileInfo.CreationTime;
+                    treeNode2.Tag = c.Decode(text2.Substring(0, text2.LastIndexOf(o.dx(-155807917)))) + o.dx(-155788449) + fileInfo.CreationTime;
                     text = match.Value.Replace(o.dx(-155793040), string.Empty).Replace(o.dx(-155809528), string.Empty);
                     break;
                 }
@@ -507,9 +507,9 @@ internal sealed partial class ap
         {
             this.pk = new f();
         }
-        this.pk.cb(this.nf.Text);
-        this.pk.cc(this.na.Text);
-        this.pk.cb(this.pe);
+        this.pk.SetPrefix(this.nf.Text);
+        this.pk.SetSuffix(this.na.Text);
+        this.pk.SetFields(this.pe);
         if (flag)
         {
             this.pk.Show(this);
@@ -561,7 +561,7 @@ internal sealed partial class ap
     private void sh()
     {
         this.sa();
-        this.pu.ys();
+        this.pu.Close();
         this.mj.Dispose();
         this.DialogResult = DialogResult.Cancel;
         base.Close();

@@ -22,7 +22,7 @@ internal sealed partial class ap
         ConfigCollection config = new ConfigCollection();
         try
         {
-            pu.br(a, config);
+            pu.ReadSettings(a, config);
         }
         catch (Exception ex)
         {
@@ -119,7 +119,7 @@ internal sealed partial class ap
         txt_group.Text = match.Success ? match.Value.Replace(o.dx(-155793040), string.Empty).Replace(o.dx(-155809528), string.Empty) : string.Empty;
         try
         {
-            txt_description.Text = c.bt(value.Substring(match.Success ? match.Length : 0));
+            txt_description.Text = c.Decode(value.Substring(match.Success ? match.Length : 0));
         }
         catch (FormatException)
         {

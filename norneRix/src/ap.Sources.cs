@@ -109,7 +109,7 @@ using UsageMode = ap.ax;
 			this.butSourceFileBrowse.FileName = string.Empty;
 
 			if(sender.Equals(this.btn_browseTemplate) || sender.Equals(this.btn_newTemplate)) {
-				if(FileManipulationHandler.yx(this.txt_template.Text))
+				if(FileManipulationHandler.PathExists(this.txt_template.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_template.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155794988);
@@ -135,7 +135,7 @@ using UsageMode = ap.ax;
 			}
 			if(sender.Equals(this.butOriginalFilepath)) {
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155795343);
-				if(FileManipulationHandler.yx(this.txt_dataFile.Text))
+				if(FileManipulationHandler.PathExists(this.txt_dataFile.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_dataFile.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155795352);
@@ -166,7 +166,7 @@ using UsageMode = ap.ax;
 				return;
 			}
 			if(sender.Equals(this.butOpenPath)) {
-				if(FileManipulationHandler.yx(this.openPath.Text))
+				if(FileManipulationHandler.PathExists(this.openPath.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.openPath.Text);
 
 				if(this.lbl_openPath.Text.StartsWith(EncodedStrings.Get(-155795449))) {
@@ -184,7 +184,7 @@ using UsageMode = ap.ax;
 				return;
 			}
 			if(sender.Equals(this.butImageFile)) {
-				if(this.butImageFile.Tag != null && FileManipulationHandler.yx(this.butImageFile.Tag.ToString()))
+				if(this.butImageFile.Tag != null && FileManipulationHandler.PathExists(this.butImageFile.Tag.ToString()))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.butImageFile.Tag.ToString());
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155795306);
@@ -201,7 +201,7 @@ using UsageMode = ap.ax;
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793585);
 
 				string tmpExt = this.ckl_reports.Text.IndexOf(EncodedStrings.Get(-155809557)) > 0 ? this.ckl_reports.Text.Substring(0, this.ckl_reports.Text.IndexOf(EncodedStrings.Get(-155809557))) : this.ckl_reports.Text;
-				if(FileManipulationHandler.yx(tmpExt)) {
+				if(FileManipulationHandler.PathExists(tmpExt)) {
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(tmpExt);
 				}
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
@@ -236,7 +236,7 @@ using UsageMode = ap.ax;
 			}
 
 			if(sender.Equals(this.btn_converter)) {
-				if(FileManipulationHandler.yx(this.txt_converter.Text))
+				if(FileManipulationHandler.PathExists(this.txt_converter.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_converter.Text);
 
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793622);
@@ -256,7 +256,7 @@ using UsageMode = ap.ax;
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793481);
 				this.butSourceFileBrowse.Multiselect = true;
 				string tmpExt = this.attachmentFiles.Text.IndexOf(EncodedStrings.Get(-155809557)) > 0 ? this.attachmentFiles.Text.Substring(0, this.attachmentFiles.Text.IndexOf(EncodedStrings.Get(-155809557))) : this.attachmentFiles.Text;
-				if(FileManipulationHandler.yx(tmpExt))
+				if(FileManipulationHandler.PathExists(tmpExt))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(tmpExt);
 
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0 && File.Exists(this.butSourceFileBrowse.FileName)) {
@@ -271,13 +271,13 @@ using UsageMode = ap.ax;
 			if(sender.Equals(this.btn_browseLogFile)) {
 				this.butSourceFileBrowse.Filter = EncodedStrings.Get(-155793509);
 				this.butSourceFileBrowse.Title = EncodedStrings.Get(-155793821);
-				if(FileManipulationHandler.yx(this.txt_logFile.Text))
+				if(FileManipulationHandler.PathExists(this.txt_logFile.Text))
 					this.butSourceFileBrowse.InitialDirectory = Path.GetDirectoryName(this.txt_logFile.Text);
 
 				this.butSourceFileBrowse.CheckPathExists = true;
 				this.butSourceFileBrowse.CheckFileExists = false;
 				if(DialogResult.OK == this.butSourceFileBrowse.ShowDialog() && this.butSourceFileBrowse.FileName.Length > 0) {
-					if(FileManipulationHandler.yx(this.butSourceFileBrowse.FileName)) {
+					if(FileManipulationHandler.PathExists(this.butSourceFileBrowse.FileName)) {
 						this.txt_logFile.Text = this.butSourceFileBrowse.FileName;
 					} else if(DialogResult.Yes == MessageBox.Show(this.butSourceFileBrowse.FileName, EncodedStrings.Get(-155793831), MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
 						this.txt_logFile.Text = this.butSourceFileBrowse.FileName;
@@ -404,7 +404,7 @@ using UsageMode = ap.ax;
 			}
 			if(this.providerType.Tag != null) {
 				emailBird.ConfigCollection settings = new emailBird.ConfigCollection();
-				this.pu.br(Application.StartupPath + EncodedStrings.Get(-155793755), settings);
+				this.pu.ReadSettings(Application.StartupPath + EncodedStrings.Get(-155793755), settings);
 				this.ry(settings);
 			}
 			this.providerType.Tag = null;
@@ -654,7 +654,7 @@ using UsageMode = ap.ax;
 				this.ckl_reports.Refresh();
 				dk.b reportServer = new dk.b();
 				string s = this.rbn_loginStore.Checked ? EncodedStrings.Get(-155809503) : this.rbn_loginPrompt.Checked ? EncodedStrings.Get(-155809458) : this.rbn_loginNone.Checked ? EncodedStrings.Get(-155809492) : EncodedStrings.Get(-155809472);
-				string[] split = reportServer.bj(s, this.txt_reportUser.Text, this.txt_reportPassword.Text, this.txt_reportServer.Text).Split(comma, StringSplitOptions.RemoveEmptyEntries);
+				string[] split = reportServer.ListReports(s, this.txt_reportUser.Text, this.txt_reportPassword.Text, this.txt_reportServer.Text).Split(comma, StringSplitOptions.RemoveEmptyEntries);
 				this.Cursor = Cursors.Default;
 				this.ckl_reports.Text = string.Empty;
 				this.ckl_reports.BackColor = Color.White;

@@ -562,7 +562,7 @@ internal sealed partial class ap : Form {
 
 	protected override void Dispose(bool disposing) {
 		if (disposing && hs != null) hs.Dispose();
-		if (pu != null) pu.ys();
+		if (pu != null) pu.Close();
 		if (pv != null) pv.Close();
 
 		base.Dispose(disposing);

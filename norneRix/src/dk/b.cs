@@ -25,16 +25,16 @@ namespace dk
         private int pageCount;
         private int pageIndex;
 
-        // the parameters of a report on the Reporting Services server (ap.sb lists them; RecipientService.GetRecipients),
-        // one line each as ap.sb lists a Crystal report's: "name [type]" when the name is a merge field in fields,
+        // the parameters of a report on the Reporting Services server (the wizard's report parameters step lists them),
+        // one line each as the wizard lists a Crystal report's: "name [type]" when the name is a merge field in fields,
         // else with the report's first default value (useDefaults) or marked as having none;
         // null when the report cannot be had (no server, a refused login, an unknown report: a SOAP fault).
-        internal List<string> bj(string report, string format, bool useDefaults, string user, string password, string server, ListBox fields)
+        internal List<string> GetReportParameters(string report, string format, bool useDefaults, string user, string password, string server, ListBox fields)
         {
             try
             {
                 List<string> lines = new List<string>();
-                foreach (norneRix.ReportingService.ReportParameter parameter in bk(format, user, password, server).GetReportParameters(report, null, false) ?? new norneRix.ReportingService.ReportParameter[0])
+                foreach (norneRix.ReportingService.ReportParameter parameter in Connect(format, user, password, server).GetReportParameters(report, null, false) ?? new norneRix.ReportingService.ReportParameter[0])
                 {
                     string line = parameter.Name + o.dx(-155809535) + parameter.Type;
                     if (fields != null && (fields.Items.Contains(parameter.Name) || fields.Items.Contains(parameter.Name.Replace(o.dx(-155809511), string.Empty))))
@@ -58,13 +58,13 @@ namespace dk
             }
         }
 
-        // the reports the server lists (their paths), joined by "," (RecipientService.GetRecipients); empty when it cannot be reached
-        internal string bj(string credentials, string user, string password, string server)
+        // the reports the server lists (their paths), joined by ","; empty when it cannot be reached
+        internal string ListReports(string credentials, string user, string password, string server)
         {
             List<string> reports = new List<string>();
             try
             {
-                foreach (norneRix.ReportingService.CatalogItem item in bk(credentials, user, password, server).ListChildren(o.dx(-155809574), true) ?? new norneRix.ReportingService.CatalogItem[0])
+                foreach (norneRix.ReportingService.CatalogItem item in Connect(credentials, user, password, server).ListChildren(o.dx(-155809574), true) ?? new norneRix.ReportingService.CatalogItem[0])
                 {
                     if (item.Type == norneRix.ReportingService.ItemTypeEnum.Report)
                     {
@@ -81,7 +81,7 @@ namespace dk
 
         // the proxy at the settings' URL, or at server (host or host:port) when one is given, logged on with user and
         // password unless the credentials are "Integrated" or no user is given (then as the program's user)
-        private static norneRix.ReportingService.ReportingService bk(string credentials, string user, string password, string server)
+        private static norneRix.ReportingService.ReportingService Connect(string credentials, string user, string password, string server)
         {
             if (reportingService == null)
             {

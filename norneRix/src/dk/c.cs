@@ -48,7 +48,7 @@ namespace dk
         }
 
         // reads the appSettings of a settings file into config
-        internal void br(string file, emailBird.ConfigCollection config)
+        internal void ReadSettings(string file, emailBird.ConfigCollection config)
         {
             XmlDocument document = new XmlDocument();
             document.Load(file);
@@ -60,7 +60,7 @@ namespace dk
         }
 
         // writes config as the appSettings of a settings file, one key a line
-        internal void bs(string file, emailBird.ConfigCollection config)
+        internal void WriteSettings(string file, emailBird.ConfigCollection config)
         {
             this.current = config;
             XmlWriterSettings writerSettings = new XmlWriterSettings();
@@ -82,7 +82,7 @@ namespace dk
         }
 
         // decodes a description written by Encode
-        internal static string bt(string text)
+        internal static string Decode(string text)
         {
             return Encoding.UTF8.GetString(Convert.FromBase64String(text));
         }
@@ -92,7 +92,7 @@ namespace dk
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
 
-        internal static bool yx(string path)
+        internal static bool PathExists(string path)
         {
             return File.Exists(path) || Directory.Exists(path);
         }
@@ -135,7 +135,7 @@ namespace dk
             file = file.Replace('\\', Path.DirectorySeparatorChar);
             if (File.Exists(file))
             {
-                br(file, config);
+                ReadSettings(file, config);
             }
         }
 
@@ -162,16 +162,16 @@ namespace dk
             control.Refresh();
         }
 
-        internal void ys()
+        internal void Close()
         {
             isLoaded = false;
             loadedAssembly = null;
         }
 
         // the data folder that window h reads and writes, made before h opens; the log trace flushed
-        internal void yn()
+        internal void PrepareDataWindow()
         {
-            h.yz = this.current;
+            h.ShownSettings = this.current;
             Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + assemblyName);
             if (traceSource != null)
             {

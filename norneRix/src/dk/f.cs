@@ -15,25 +15,25 @@ namespace dk
 
         public f()
         {
-            this.ca();
+            this.InitializeComponent();
         }
 
         // the merge-field prefix, put before a field name when it is dragged or copied
-        internal void cb(string text)
+        internal void SetPrefix(string text)
         {
             this.firstText = text;
-            this.cd();
+            this.ShowCount();
         }
 
         // the merge-field suffix, put after a field name
-        internal void cc(string text)
+        internal void SetSuffix(string text)
         {
             this.secondText = text;
-            this.cd();
+            this.ShowCount();
         }
 
         // the fields of the data source: the items of the wizard's field list
-        internal void cb(ListBox fields)
+        internal void SetFields(ListBox fields)
         {
             this.listBox.BeginUpdate();
             this.listBox.Items.Clear();
@@ -42,15 +42,15 @@ namespace dk
                 this.listBox.Items.Add(item);
             }
             this.listBox.EndUpdate();
-            this.cd();
+            this.ShowCount();
         }
 
-        private void cd()
+        private void ShowCount()
         {
-            this.label.Text = this.listBox.Items.Count + @" fields, as " + this.ce(@"Field") + @": drag one into a text box; double-click copies it";
+            this.label.Text = this.listBox.Items.Count + @" fields, as " + this.MergeTag(@"Field") + @": drag one into a text box; double-click copies it";
         }
 
-        private string ce(string field)
+        private string MergeTag(string field)
         {
             return this.firstText + field + this.secondText;
         }
@@ -65,7 +65,7 @@ namespace dk
             this.listBox.SelectedIndex = index;
             if (e.Clicks == 1)
             {
-                this.listBox.DoDragDrop(this.ce(this.listBox.Items[index].ToString()), DragDropEffects.Copy);
+                this.listBox.DoDragDrop(this.MergeTag(this.listBox.Items[index].ToString()), DragDropEffects.Copy);
             }
         }
 
@@ -73,11 +73,11 @@ namespace dk
         {
             if (this.listBox.SelectedItem != null)
             {
-                Clipboard.SetText(this.ce(this.listBox.SelectedItem.ToString()));
+                Clipboard.SetText(this.MergeTag(this.listBox.SelectedItem.ToString()));
             }
         }
 
-        private void ca()
+        private void InitializeComponent()
         {
             this.components = new Container();
             this.listBox = new ListBox();

@@ -7,7 +7,7 @@ namespace dk
     public sealed partial class g
     {
         // fills the list with the log file's lines: time and entry (c.yw writes "time entry")
-        private void co()
+        private void LoadLog()
         {
             this.listView.BeginUpdate();
             this.listView.Items.Clear();
@@ -45,7 +45,7 @@ namespace dk
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.co();
+            this.LoadLog();
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -53,7 +53,7 @@ namespace dk
             this.Close();
         }
 
-        private void cn()
+        private void InitializeComponent()
         {
             this.listView = new ListView();
             this.columnHeader1 = new ColumnHeader();

@@ -21,7 +21,7 @@ namespace dk
 
         public g()
         {
-            this.cn();
+            this.InitializeComponent();
             this.Text = Assembly.GetExecutingAssembly().GetName().Name.ToString() + @" Log";
         }
 

@@ -10,14 +10,14 @@ namespace dk
 
     public sealed partial class h
     {
-        // the settings whose data source and filter the window shows (handed over by c.yn)
-        internal static emailBird.ConfigCollection yz;
+        // the settings whose data source and filter the window shows (handed over by c.PrepareDataWindow)
+        internal static emailBird.ConfigCollection ShownSettings;
 
         // loads the rows of the settings' data source, filtered as the batch filters them
-        private void cz()
+        private void LoadRows()
         {
             DataTable table = new DataTable(assemblyName);
-            emailBird.ConfigCollection config = yz;
+            emailBird.ConfigCollection config = ShownSettings;
             string connectionString = config == null ? null : config[StringTable.Get(-155804552)];
             string dbConnect = config == null ? null : config[StringTable.Get(-155811524)];
             if (string.IsNullOrEmpty(connectionString) || string.IsNullOrEmpty(dbConnect) || dbConnect.StartsWith(StringTable.Get(-155804560)))
@@ -105,7 +105,7 @@ namespace dk
             this.Close();
         }
 
-        private void cy()
+        private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
             this.dataGridView = new DataGridView();

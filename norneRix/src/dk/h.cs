@@ -20,9 +20,9 @@ namespace dk
 
         public h()
         {
-            this.cy();
+            this.InitializeComponent();
             this.Text = assemblyName + @" Data";
-            this.cz();
+            this.LoadRows();
         }
 
         protected override void Dispose(bool disposing)

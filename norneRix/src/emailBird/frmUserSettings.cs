@@ -787,7 +787,7 @@ namespace emailBird
             if (!file.EndsWith(".config"))
                 file += ".config";
 
-            com.bs(file, GetFormData());
+            com.WriteSettings(file, GetFormData());
             c.yw(sMemoryLog, "Settings saved " + file);
             c.ShowStatus(lblStatus, "Saved " + file);
         }
