@@ -27,7 +27,7 @@ internal sealed class Program
         assemblyName = Assembly.GetExecutingAssembly().GetName().Name.ToString();
         logFile = MailMergeBase.bs();
         mailMergeBase = new MailMergeBase();
-        string mailProgram;
+        string dbConnect;
         emailBird.ConfigCollection settings = new emailBird.ConfigCollection();
         licenseType = cLicenseType.Invalid;
         runLicenseType = cLicenseType.Demo;
@@ -156,23 +156,23 @@ internal sealed class Program
         }
 
         string connectionPassword = settings[StringTable.Get(-155804247)];
-        MailMergeBase.EnableLogging((settings[StringTable.Get(-155804156)].ToString().ToLower().Equals(StringTable.Get(-155810642)) ? 1 : 0) != 0);
-        bool skipExtra = (settings[StringTable.Get(-155804861)].ToString().ToLower().Equals(StringTable.Get(-155810642)) ? 1 : 0) != 0;
+        MailMergeBase.EnableLogging(settings[StringTable.Get(-155804156)].ToLower().Equals(StringTable.Get(-155810642)));
+        bool useDefaultCredentials = settings[StringTable.Get(-155804861)].ToLower().Equals(StringTable.Get(-155810642));
 
         // read the email program type
-        mailProgram = settings[StringTable.Get(-155811524)];
-        bool useDatabase = (mailProgram.ToUpper().StartsWith(StringTable.Get(-155804288)) ? 1 : 0) != 0;
-        bool noDatabase = (mailProgram.ToUpper().StartsWith(StringTable.Get(-155804560)) ? 1 : 0) != 0;
+        dbConnect = settings[StringTable.Get(-155811524)];
+        bool useDatabase = dbConnect.ToUpper().StartsWith(StringTable.Get(-155804288));
+        bool noDatabase = dbConnect.ToUpper().StartsWith(StringTable.Get(-155804560));
         string connectionString = settings[StringTable.Get(-155804552)];
-        string query = noDatabase ? string.Empty : mailProgram.Substring(mailProgram.IndexOf(StringTable.Get(-155809814)) + 1);
-        isHtmlBody = (licenseText.ToLower().IndexOf(StringTable.Get(-155804568)) > 0 ? 1 : 0) != 0;
+        string query = noDatabase ? string.Empty : dbConnect.Substring(dbConnect.IndexOf(StringTable.Get(-155809814)) + 1);
+        isHtmlBody = licenseText.ToLower().IndexOf(StringTable.Get(-155804568)) > 0;
         string templateMarkers = settings[StringTable.Get(-155811332)];
         string mailMode = settings[StringTable.Get(-155811657)];
-        string sendTarget = settings[StringTable.Get(-155810593)];
-        string sendFrom = settings[StringTable.Get(-155810639)];
-        bool sendFlag = (settings[StringTable.Get(-155810655)].ToString().ToLower().Equals(StringTable.Get(-155810642)) ? 1 : 0) != 0;
-        string sendExtra = settings[StringTable.Get(-155810664)];
-        string sendAccount = settings[StringTable.Get(-155810680)];
+        string smtpHost = settings[StringTable.Get(-155810593)];
+        string smtpPort = settings[StringTable.Get(-155810639)];
+        bool smtpSsl = settings[StringTable.Get(-155810655)].ToLower().Equals(StringTable.Get(-155810642));
+        string smtpUser = settings[StringTable.Get(-155810664)];
+        string smtpPassword = settings[StringTable.Get(-155810680)];
         string templateText = settings[StringTable.Get(-155811252)];
 
         if (string.IsNullOrEmpty(templateText) && !string.IsNullOrEmpty(templateMarkers))
@@ -257,13 +257,13 @@ internal sealed class Program
                 }
                 else
                 {
-                    Dictionary<string, string> hyperlinks = new Dictionary<string, string>();
+                    Dictionary<string, string> mergeValues = new Dictionary<string, string>();
                     if (composed[1] != null)
                     {
-                        hyperlinks = (Dictionary<string, string>)composed[1];
+                        mergeValues = (Dictionary<string, string>)composed[1];
                         if (verboseLogging)
                         {
-                            MailMergeBase.yw(logFile, "Custom hyperlink: " + hyperlinks.Count.ToString());
+                            MailMergeBase.yw(logFile, "Custom hyperlink: " + mergeValues.Count.ToString());
                         }
                     }
                     else
@@ -277,19 +277,18 @@ internal sealed class Program
                     {
                         if (mailMode == StringTable.Get(-155805012))
                         {
-                            bool skipSetting = skipExtra;
-                            if (mergeFileSender != null && mergeFileSender.Send(message, isHtmlBody, skipSetting))
+                            if (mergeFileSender != null && mergeFileSender.Send(message, isHtmlBody, useDefaultCredentials))
                             {
                                 sentCount++;
                             }
                         }
                         else if (mailMode == StringTable.Get(-155805030))
                         {
-                            if (skipExtra)
+                            if (useDefaultCredentials)
                             {
-                                sendExtra = null;
+                                smtpUser = null;
                             }
-                            if (composer.Send(message, sendTarget, sendExtra, sendAccount, sendFrom, sendFlag) < 0)
+                            if (composer.Send(message, smtpHost, smtpUser, smtpPassword, smtpPort, smtpSsl) < 0)
                             {
                                 statusMessage = "Email Send Failure";
                             }
