@@ -2,8 +2,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The program's string table: one value per string id used in the sources (o.dx, StringTable.Get,
-/// EncodedStrings.Get), each inferred from all of its uses. Settings keys shared with frmUserSettings
-/// carry its literal key names.
+/// EncodedStrings.Get). Settings keys shared with frmUserSettings carry its literal key names.
 /// </summary>
 internal static class StringTable
 {

@@ -1,4 +1,4 @@
-// The obfuscated type "an": the only use is dk.g's field "state" (an.av.cu).
+// the state of the log window dk.g (its field "state")
 internal sealed class an
 {
     internal enum av
