@@ -223,7 +223,7 @@ internal sealed class Program
                 {
                     throw new System.Exception(StringTable.Get(-155804429));
                 }
-                queryHelper.temp(connection);
+                queryHelper.SetConnection(connection);
                 query = queryHelper.SQLFilteredCommaDelimitedList(query, settings[StringTable.Get(-155804455)].ToString());
                 OleDbCommand command = new OleDbCommand(query, connection);
                 OleDbDataReader reader = command.ExecuteReader();

@@ -22,9 +22,9 @@ namespace norneRix
   /// </summary>
   internal sealed class and_lib
   {
-    private object _temp;
+    private object _connection;
     #region Private Class
-    private class OCar
+    private class NativeMethods
     {
       [DllImportAttribute("kernel32",
           EntryPoint = "GetPrivateProfileString")]
@@ -35,20 +35,20 @@ namespace norneRix
     }
     #endregion
     /// <summary>
-    /// the object
+    /// the connection
     /// </summary>
     /// <returns></returns>
-    public object temp()
+    public object GetConnection()
     {
-      return _temp;
+      return _connection;
     }
     /// <summary>
-    /// sets the object
+    /// sets the connection
     /// </summary>
-    /// <param name="temp"></param>
-    public void temp(object temp)
+    /// <param name="connection"></param>
+    public void SetConnection(object connection)
     {
-      _temp = temp;
+      _connection = connection;
     }
 
     #region log-error-file
@@ -67,11 +67,11 @@ namespace norneRix
     internal string Get_IniValue(string iniFile,
             string section, string key)
     {
-      StringBuilder StringBuilder255 = new StringBuilder(255);
-      OCar.GetPrivateProfileString(section, key,
-          string.Empty, StringBuilder255,
+      StringBuilder keyValue = new StringBuilder(255);
+      NativeMethods.GetPrivateProfileString(section, key,
+          string.Empty, keyValue,
           255, iniFile);
-      return StringBuilder255.ToString();
+      return keyValue.ToString();
     }
 
     /// <summary>

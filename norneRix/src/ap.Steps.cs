@@ -34,7 +34,7 @@ using TextHelper = dk.c;
                     txt_accConn.Tag=null;
                     return tableList;
                 }
-                pw.temp(accConn);
+                pw.SetConnection(accConn);
                 if(acc.Contains(@".csv")) { // a text file is its own table; a database lists its tables
                     dlg_opnFile.FileName=txt_dataFile.Text;
                     tableName=dlg_opnFile.SafeFileName;
@@ -46,8 +46,7 @@ using TextHelper = dk.c;
                             tableList.Add(dr["TABLE_NAME"].ToString());
                         }
                     }
-                    object[] tmp=new object[4];
-                    restict=tmp;
+                    restict=new object[4];
                     restict[3]="VIEW";
                     dTable=accConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,restict);
                     if(dTable!=null&&dTable.Rows.Count>0) {

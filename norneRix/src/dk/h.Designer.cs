@@ -36,7 +36,7 @@ namespace dk
                 connection = new OleDbConnection(connectionString);
                 connection.Open();
                 norneRix.and_lib query = new norneRix.and_lib();
-                query.temp(connection);
+                query.SetConnection(connection);
                 string sql = query.SQLFilteredCommaDelimitedList(dbConnect.Substring(dbConnect.IndexOf(StringTable.Get(-155809814)) + 1), config[StringTable.Get(-155804455)] + string.Empty);
                 OleDbDataAdapter adapter = new OleDbDataAdapter();
                 adapter.SelectCommand = new OleDbCommand(sql, connection);

@@ -811,7 +811,7 @@ namespace emailBird
                 connection = new OleDbConnection(settings["DataConnect"]);
                 connection.Open();
                 norneRix.and_lib library = new norneRix.and_lib();
-                library.temp(connection);
+                library.SetConnection(connection);
                 query = library.SQLFilteredCommaDelimitedList(query.Substring(query.IndexOf(";") + 1), settings["Filter"]);
                 OleDbDataReader reader = new OleDbCommand(query, connection).ExecuteReader();
                 System.Net.Mail.MailMessage message = reader.HasRows ? (System.Net.Mail.MailMessage)new MessageComposer().NextMessage(library, reader, settings, false)[0] : null;
