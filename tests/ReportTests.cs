@@ -35,7 +35,12 @@ public sealed class ReportServerFixture : IDisposable
     }
 }
 
-public class ReportTests : IClassFixture<ReportServerFixture>
+// one stand-in server for every class that reads reports, since its URL is a shared setting
+[CollectionDefinition("report server")]
+public class ReportServerCollection : ICollectionFixture<ReportServerFixture> { }
+
+[Collection("report server")]
+public class ReportTests
 {
     private readonly ReportServerFixture fixture;
 

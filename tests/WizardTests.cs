@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 
 // The settings wizard as Program creates it (new ap(file)), its steps moved by the wizard's Next.
+[Collection("report server")]
 public class WizardTests
 {
     private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -135,6 +136,43 @@ public class WizardTests
             Field<Button>(wizard, "ou").PerformClick();
             closer.Stop();
             Assert.EndsWith("Data: 1 rows", title);
+            wizard.Close();
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+        }
+    }
+
+    [Fact]
+    public void ReadParametersListsTheParametersOfEachCheckedReport()
+    {
+        string folder = MakeFolder(), current = Environment.CurrentDirectory, step = null;
+        Environment.CurrentDirectory = folder;
+        try
+        {
+            ap wizard = new ap(Path.Combine(folder, "wizard.config"));
+            wizard.Show();
+            Field<TextBox>(wizard, "nd").Text = Path.Combine(folder, "message.txt");
+            typeof(ap).GetMethod("loadBody", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty });
+            Field<TextBox>(wizard, "ip").Text = "office@example.org";
+            Field<CheckBox>(wizard, "od").Checked = true; // Attach reports to the messages
+            Field<RadioButton>(wizard, "rq").Checked = true; // Reporting Services server
+            Field<RadioButton>(wizard, "qn").Checked = true; // login: None
+            for (int i = 0; i < 12 && step != "ReportParameters"; i++)
+            {
+                step = Next(wizard);
+            }
+            Assert.Equal("ReportParameters", step);
+            typeof(ap).GetMethod("listReports", Private).Invoke(wizard, new object[] { Field<Button>(wizard, "kx"), EventArgs.Empty }); // Add...
+            PresentationControls.CheckBoxComboBox reports = Field<PresentationControls.CheckBoxComboBox>(wizard, "pc");
+            reports.CheckBoxItems[0].Checked = true;
+            reports.CheckBoxItems[1].Checked = true;
+            Button read = Field<GroupBox>(wizard, "ox").Controls.OfType<Button>().Single(b => b.Text == "Read parameters");
+            typeof(ap).GetMethod("readReportParameters", Private).Invoke(wizard, new object[] { read, EventArgs.Empty });
+            Assert.Equal(new object[] { "1: Name [String]", "1: City [String]", "2: Email [String]", "2: InvoiceNo [Integer] (no value)", "2: Copies [Integer] (no value)" },
+                Field<ListBox>(wizard, "qi").Items.Cast<object>().ToArray());
+            Assert.True(read.Enabled);
             wizard.Close();
         }
         finally

@@ -700,9 +700,9 @@ using UsageMode = ap.ax;
 
 		private void readReportParameters(object sender, System.EventArgs e) {
 			this.Cursor = Cursors.WaitCursor;
-			this.wizardControl1.Enabled = false;
+			((Control)sender).Enabled = false;
 			this.updateStep(EncodedStrings.Get(-155798636));
-			this.wizardControl1.Enabled = true;
+			((Control)sender).Enabled = true;
 			this.Cursor = Cursors.Default;
 			return;
 		}
