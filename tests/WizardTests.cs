@@ -23,6 +23,28 @@ public class WizardTests
         return steps.WizardSteps[steps.CurrentStepIndex].Name;
     }
 
+    // the wizard shown, its template (full path) and CC filled in as the Message step requires
+    private static ap OpenWithMessage(string folder)
+    {
+        ap wizard = new ap(Path.Combine(folder, "wizard.config"));
+        wizard.Show(); // the preview box shows the message only on a shown window
+        Field<TextBox>(wizard, "nd").Text = Path.Combine(folder, "message.txt");
+        typeof(ap).GetMethod("loadBody", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty }); // leaving the box loads the body
+        Field<TextBox>(wizard, "ip").Text = "office@example.org";
+        return wizard;
+    }
+
+    // Next until the named step shows, at most 12 times
+    private static string NextTo(ap wizard, string name)
+    {
+        string step = null;
+        for (int i = 0; i < 12 && step != name; i++)
+        {
+            step = Next(wizard);
+        }
+        return step;
+    }
+
     // the example settings and database in a folder of their own
     private static string MakeFolder()
     {
@@ -86,17 +108,8 @@ public class WizardTests
         Environment.CurrentDirectory = folder;
         try
         {
-            ap wizard = new ap(Path.Combine(folder, "wizard.config"));
-            wizard.Show(); // the preview box shows the message only on a shown window
-            Field<TextBox>(wizard, "nd").Text = Path.Combine(folder, "message.txt");
-            typeof(ap).GetMethod("loadBody", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty }); // leaving the box loads the body
-            Field<TextBox>(wizard, "ip").Text = "office@example.org";
-            string step = null;
-            for (int i = 0; i < 12 && step != "Summary"; i++)
-            {
-                step = Next(wizard);
-            }
-            Assert.Equal("Summary", step);
+            ap wizard = OpenWithMessage(folder);
+            Assert.Equal("Summary", NextTo(wizard, "Summary"));
             Assert.Contains("Dear Ann Berg,", Field<RichTextBox>(wizard, "oa").Text);
             Assert.Contains("merged for ann@example.org in Oslo.", Field<RichTextBox>(wizard, "oa").Text);
             typeof(ap).GetMethod("sp", Private).Invoke(wizard, new object[] { Field<Button>(wizard, "kz"), EventArgs.Empty });
@@ -147,23 +160,15 @@ public class WizardTests
     [Fact]
     public void ReadParametersListsTheParametersOfEachCheckedReport()
     {
-        string folder = MakeFolder(), current = Environment.CurrentDirectory, step = null;
+        string folder = MakeFolder(), current = Environment.CurrentDirectory;
         Environment.CurrentDirectory = folder;
         try
         {
-            ap wizard = new ap(Path.Combine(folder, "wizard.config"));
-            wizard.Show();
-            Field<TextBox>(wizard, "nd").Text = Path.Combine(folder, "message.txt");
-            typeof(ap).GetMethod("loadBody", Private).Invoke(wizard, new object[] { Field<TextBox>(wizard, "nd"), EventArgs.Empty });
-            Field<TextBox>(wizard, "ip").Text = "office@example.org";
+            ap wizard = OpenWithMessage(folder);
             Field<CheckBox>(wizard, "od").Checked = true; // Attach reports to the messages
             Field<RadioButton>(wizard, "rq").Checked = true; // Reporting Services server
             Field<RadioButton>(wizard, "qn").Checked = true; // login: None
-            for (int i = 0; i < 12 && step != "ReportParameters"; i++)
-            {
-                step = Next(wizard);
-            }
-            Assert.Equal("ReportParameters", step);
+            Assert.Equal("ReportParameters", NextTo(wizard, "ReportParameters"));
             typeof(ap).GetMethod("listReports", Private).Invoke(wizard, new object[] { Field<Button>(wizard, "kx"), EventArgs.Empty }); // Add...
             PresentationControls.CheckBoxComboBox reports = Field<PresentationControls.CheckBoxComboBox>(wizard, "pc");
             reports.CheckBoxItems[0].Checked = true;
